@@ -1,0 +1,32 @@
+[System.Serializable]
+public class StartupSplash : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.Texture splashTexture;
+    
+    public virtual void Start()
+    {
+        StartCoroutine_Auto(Load());
+    }
+    
+    public virtual void OnGUI()
+    {
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(0), (float)(0), UnityEngine.Screen.width, UnityEngine.Screen.height), splashTexture);
+        // OnGUI runs at least once per frame, so another one-second Invoke is queued on every GUI
+        // pass. The first one to fire loads scene index 1.
+        Invoke("LoadMenueScene", (float)(1));
+    }
+    
+    public virtual void LoadMenueScene()
+    {
+        UnityEngine.Application.LoadLevel(1);
+    }
+    
+    public virtual System.Collections.IEnumerator Load()
+    {
+        UnityEngine.Handheld.SetActivityIndicatorStyle(UnityEngine.AndroidActivityIndicatorStyle.Large);
+        UnityEngine.Handheld.StartActivityIndicator();
+        // A zero-second wait still resumes on the next frame. The indicator started above keeps
+        // spinning while the scene loads.
+        yield return new UnityEngine.WaitForSeconds((float)(0));
+    }
+}

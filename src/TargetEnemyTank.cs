@@ -1,0 +1,123 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Picks the shared target for enemy turrets: the nearer surviving friend, or the player tank when
+/// both friends are destroyed.
+/// </summary>
+[Serializable]
+public class TargetEnemyTank : MonoBehaviour
+{
+    public float speed;
+    public GameObject[] GameO;
+    [NonSerialized]
+    public static GameObject navTarget;
+    public float distance;
+    public GameObject closese;
+    public float dist;
+    public float distance2;
+
+    public TargetEnemyTank()
+    {
+        speed = 4;
+    }
+
+    void Start()
+    {
+        distance = 0;
+        distance2 = 0;
+        dist = 0;
+        // Resets both friend-destroyed flags when the scene starts.
+        EnemyBulletCollision.isfriend1destroyed = false;
+        EnemyBulletCollision.isfriend2destroyed = false;
+    }
+
+    void Update()
+    {
+        bool i=true;
+        if (EnemyBulletCollision.isfriend2destroyed == i && EnemyBulletCollision.isfriend1destroyed == i)
+        {
+            navTarget = GameObject.Find("Player Tank");
+        }
+        else
+        {
+        
+        navTarget = nearest();
+        }
+    }
+
+    void FixedUpdate()
+    {
+
+        if (!GameControllerScript.isPause && navTarget)
+        {
+
+            int distance2 = (int)Vector3.Distance(navTarget.transform.position, this.transform.position);
+            if (!EnemyBulletCollision.isPlayerDestroyed && distance2 < 45)
+            {
+
+                Vector3 targetDir1 = navTarget.transform.position - this.transform.position;
+
+                float step1 = this.speed * Time.deltaTime;
+
+                Vector3 newDirs = Vector3.RotateTowards(transform.forward, targetDir1, step1, 0);
+                // The small downward offset tilts the aim slightly below the target.
+                this.transform.rotation = Quaternion.LookRotation(newDirs + new Vector3(0, -0.005f, 0f));
+
+            }
+
+        }
+    }
+
+    public GameObject nearest()
+    {
+        bool i=true;
+        if (!EnemyBulletCollision.isfriend1destroyed)
+        {
+            distance = Vector3.Distance(this.transform.position, GameObject.Find("friend1").transform.position);
+              
+        }
+
+        if (!EnemyBulletCollision.isfriend2destroyed)
+        {
+            distance2 = Vector3.Distance(this.transform.position, GameObject.Find("friend2").transform.position);
+        }
+        dist = Vector3.Distance(this.transform.position, GameObject.Find("Player Tank").transform.position);
+
+        // The choice made here is overwritten by the block below whenever either friend is alive.
+        if (!EnemyBulletCollision.isfriend1destroyed && !EnemyBulletCollision.isfriend2destroyed)
+        {
+            if (distance < distance2)
+            {
+                closese = GameObject.Find("friend1");
+            }
+            else
+            {
+                closese = GameObject.Find("friend2");
+            }
+        }
+
+        // Picks friend2 only when friend1 is destroyed and friend2 survives; every other case
+        // picks friend1 before the check below.
+        if (EnemyBulletCollision.isfriend1destroyed == i && !EnemyBulletCollision.isfriend2destroyed)
+        {
+            closese = GameObject.Find("friend2");
+        }
+        else
+        {
+            closese = GameObject.Find("friend1");
+        }
+
+        // With both friends gone the player tank becomes the target.
+        if (EnemyBulletCollision.isfriend2destroyed == i && EnemyBulletCollision.isfriend1destroyed == i)
+        {
+            closese = GameObject.Find("Player Tank");
+        }
+        if (EnemyBulletCollision.isfriend2destroyed == i && EnemyBulletCollision.isfriend1destroyed == i && EnemyBulletCollision.isPlayerDestroyed == i)
+        {
+            print("all are destroyed");
+        }
+               
+        return closese;
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[System.Serializable]
+public class rotate : MonoBehaviour
+{
+public void Start () {
+
+}
+
+public void Update () {
+	// Spins 1000 degrees per second, stopping while paused or once maxHealth is zero or below.
+	if(GameControllerScript.isPause==false && GameControllerScript.maxHealth>0){
+	transform.Rotate(0,1000 * Time.deltaTime,0);}
+}
+}
