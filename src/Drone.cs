@@ -118,7 +118,7 @@ public class Drone : MonoBehaviour
                 GameControllerScript.tankDestroyedCount++;
             }
             else if (hit.collider.gameObject.tag == "CannonNormal1" || hit.collider.gameObject.tag == "CannonNormal2" || hit.collider.gameObject.tag == "CannonNormal3"
-                || hit.collider.gameObject.tag == "CannonNormal4" || hit.collider.gameObject.tag == "RocketLancher" || hit.collider.gameObject.tag == "OilTanker1"
+                || hit.collider.gameObject.tag == "CannonNormal4" || hit.collider.gameObject.tag == "RocketLanucher" || hit.collider.gameObject.tag == "OilTanker1"
                 || hit.collider.gameObject.tag == "OilTanker2" || hit.collider.gameObject.tag == "OilTanker3" || hit.collider.gameObject.tag == "OilTanker4" || hit.collider.gameObject.tag == "OilTanker5"
                 || hit.collider.gameObject.tag == "OilTanker6" || hit.collider.gameObject.tag == "OilTanker7" || hit.collider.gameObject.tag == "OilTanker8" || hit.collider.gameObject.tag == "OilTanker9"
                 || hit.collider.gameObject.tag == "OilTanker10" || hit.collider.gameObject.tag == "OilTanker11" || hit.collider.gameObject.tag == "OilTanker12")

@@ -31,5 +31,17 @@ public class DroneMoveing : MonoBehaviour
         if (GameControllerScript.isPause || EnemyBulletCollision.isPlayerDestroyed || GameControllerScript.gameOver)
         {
         }
+        else if (!isDrop)
+        {
+            // The button sits in the right-most 100 pixels, which Drone leaves out of its pick area.
+            if (GUI.Button(new Rect(Screen.width - Screen.height * 0.13f, Screen.height * 0.35f, Screen.height * 0.13f, Screen.height * 0.13f), dropDoneBtn))
+            {
+                isDrop = true;
+                GunScript.isDroneActive = true;
+                GunScript.isDroneView = true;
+                gamePlayCamObj.SetActive(true);
+                defaultCam.SetActive(false);
+            }
+        }
     }
 }

@@ -106,6 +106,7 @@ public class GameControllerScript : MonoBehaviour
         {
             print("dialogshould display");
             showlevelcompletemenu = true;
+            missioncompletedialog.SetActive(true);
 
             MenuScript.level++;
             // Stored XP is set back to zero when the level is won.

@@ -7,8 +7,8 @@ public class PlayerPickUp : MonoBehaviour {
         print(other.name);
         if (other.gameObject.tag == "OilDrum") {
             // Adding 100 - maxFuel sets maxFuel to 100 whatever its value was, e.g. 35 gains 65.
-            float reminder = 100 - FirstPersonControl.maxFuel;
-            FirstPersonControl.maxFuel += reminder;
+            float reminder = 100 - fpsturret.maxFuel;
+            fpsturret.maxFuel += reminder;
             Destroy(other.gameObject);
         }
         if (other.gameObject.tag == "AmmoPickup") {

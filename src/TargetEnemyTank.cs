@@ -84,7 +84,7 @@ public class TargetEnemyTank : MonoBehaviour
         }
         dist = Vector3.Distance(this.transform.position, GameObject.Find("Player Tank").transform.position);
 
-        // The choice made here is overwritten by the block below whenever either friend is alive.
+        // With both friends standing, the nearer one is the target.
         if (!EnemyBulletCollision.isfriend1destroyed && !EnemyBulletCollision.isfriend2destroyed)
         {
             if (distance < distance2)
@@ -97,9 +97,9 @@ public class TargetEnemyTank : MonoBehaviour
             }
         }
 
-        // Picks friend2 only when friend1 is destroyed and friend2 survives; every other case
-        // picks friend1 before the check below.
-        if (EnemyBulletCollision.isfriend1destroyed == i && !EnemyBulletCollision.isfriend2destroyed)
+        // Otherwise friend2 when only it survives; every other case picks friend1 before the check
+        // below.
+        else if (EnemyBulletCollision.isfriend1destroyed == i && !EnemyBulletCollision.isfriend2destroyed)
         {
             closese = GameObject.Find("friend2");
         }

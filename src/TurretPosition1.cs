@@ -60,6 +60,7 @@ public class TurretPosition1 : MonoBehaviour {
                 // button shows as pressed.
                 if (rectFire.Contains(Input.GetTouch(i).position) && Input.touchCount > 0) {
                     istexFire = false;
+                    ClickRocketButton();
                 }
                 else {
                     istexFire = true;
@@ -89,13 +90,23 @@ public class TurretPosition1 : MonoBehaviour {
 	public virtual void ClickRocketButton(){
 			istexFire = false;
 			if(!GameControllerScript.isPause){
+				FireRocket();
 			}
 			else
 				istexFire = true;
 		}
 	
 	public virtual void FireRocket() {
-		
+		if (Time.time < nextFireTime || GameControllerScript.cannonRocket <= 0)
+			return;
+		nextFireTime = Time.time + fireRate;
+		GameControllerScript.cannonRocket--;
+		AudioSource.PlayClipAtPoint(Shot, transform.position);
+		Instantiate(tankCannonParticle, transform.position, transform.rotation);
+		// EnemyScript1 knows the player's shells by the prefab's own name.
+		Transform shell = (Transform)Instantiate(bullet, transform.position, transform.rotation);
+		shell.name = bullet.name;
+		shell.rigidbody.velocity = transform.forward * bulletspeed;
     }
 
 	 public virtual void LoadMyResources(){
