@@ -79,6 +79,7 @@ namespace UnityEngine
         // A touch that begins on the next frame and ends on the last of its frames.
         public static void TouchAt(float x, float y, float seconds) { held.Add(new Held { at = new Vector2(x, y), left = Math.Max(2, (int)Math.Round(seconds / Step)) }); }
 
+        public static IEnumerable<KeyValuePair<string, string>> Prefs { get { return PlayerPrefs.values; } }
         public static IEnumerable<GameObject> Objects { get { return objects.FindAll(g => !g.prefab && !g.destroyed); } }
 
         public static void Run(float seconds)

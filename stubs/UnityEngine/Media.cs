@@ -49,7 +49,7 @@ namespace UnityEngine
         public static void Label(Rect position, string text, GUIStyle style) { Host.Draw("label", position, text); }
         public static float HorizontalScrollbar(Rect position, float value, float size, float leftValue, float rightValue)
         {
-            Host.Draw("scrollbar", position, value + " of " + leftValue + ".." + rightValue);
+            Host.Draw("scrollbar", position, "value " + value + " size " + size + " of " + leftValue + ".." + rightValue);
             return value;
         }
         public static bool Button(Rect position, Texture image)
