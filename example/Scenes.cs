@@ -258,7 +258,7 @@ public static class Scenes
         }
 
         // The drone.
-        var droneCam = Obj("Drone Camera", 0, 80, 0);
+        var droneCam = Obj("Drone Camera", 0, 90, 25);
         droneCam.transform.rotation = Quaternion.Euler(90, 0, 0);
         var droneView = droneCam.AddComponent<Camera>();
         droneCam.SetActive(false);

@@ -33,13 +33,21 @@ static class Play
     public static IEnumerable<Host.Drawn> Drawn(string content) { return Host.Screen.Where(d => d.content == content); }
     public static GameObject Clone(string name) { return Host.Objects.FirstOrDefault(g => g.name == name); }
 
-    // Sends a copy of a prefab from a point toward a target at the given speed.
-    public static GameObject Shoot(Component prefab, Vector3 from, Vector3 to, float speed = 60)
+    // Sends a shell from a point toward a target, named as its prefab, as TurretPosition1 fires it.
+    public static GameObject Shoot(Component prefab, Vector3 from, Vector3 to)
     {
         var shell = ((Component)UnityEngine.Object.Instantiate(prefab, from, Quaternion.LookRotation(to - from))).gameObject;
-        shell.rigidbody.velocity = (to - from).normalized * speed;
+        shell.name = prefab.name;
+        shell.rigidbody.velocity = (to - from).normalized * 60;
         return shell;
     }
+    public static void Shoot(Component prefab, string target, Vector3 offset, float seconds = 0.3f)
+    {
+        Vector3 at = Find(target).transform.position;
+        Shoot(prefab, at + offset, at);
+        Host.Run(seconds);
+    }
+    public static void HoldFriendsFire() { Get<EnemyScript>("friend1").enabled = Get<EnemyScript>("friend2").enabled = false; }
     public static Transform PlayerShell { get { return Get<TurretPosition1>("Main_Turre").bullet; } }
     public static Transform EnemyShell { get { return Get<EnemyScript1>("Enemy3 a").bullet; } }
 }

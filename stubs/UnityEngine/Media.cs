@@ -110,15 +110,16 @@ namespace UnityEngine
 
     public class NavMeshAgent : Behaviour
     {
-        public Vector3 destination;
         public float speed = 3.5f;
-        bool stopped;
+        bool stopped, hasPath;
+        Vector3 target;
+        public Vector3 destination { get { return target; } set { target = value; hasPath = true; } }
 
         public void Stop(bool stopUpdates) { stopped = true; }
         public void Resume() { stopped = false; }
         internal override void Tick(float dt)
         {
-            if (enabled && !stopped) transform.position = Vector3.MoveTowards(transform.position, destination, speed * dt);
+            if (enabled && hasPath && !stopped) transform.position = Vector3.MoveTowards(transform.position, target, speed * dt);
         }
     }
 
