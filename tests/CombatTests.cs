@@ -306,6 +306,7 @@ public class CombatTests
     {
         Play.Start("Level 1");
         var drone = Play.Get<Drone>("Drone");
+        Assert.Single(Play.Drawn("droneBtn"));
         Host.TouchAt(1233, 421, 0.1f);
         Host.Run(0.1f);
         Assert.True(GunScript.isDroneView && GunScript.isDroneActive);

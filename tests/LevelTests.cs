@@ -12,6 +12,7 @@ public class LevelTests
         Assert.Single(Play.Drawn("0/ 40"));
         Assert.Contains(Play.Drawn("health bar"), d => System.Math.Abs(d.rect.width - 1280 * 0.218f) < 0.1f);
         Play.Key(KeyCode.Escape);
+        Host.Frame();
         Assert.True(GameControllerScript.isPause);
         Assert.False(pause.joyStickObject.activeSelf || pause.fireButtonN.activeSelf || pause.pauseButton.activeSelf);
         Assert.Equal(0, Time.timeScale);
