@@ -13,8 +13,8 @@ namespace UnityEngine
         public static float timeScale = 1;
     }
 
-    public enum KeyCode { None = 0, Escape = 27, LeftControl = 306 }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum KeyCode { Escape = 27, LeftControl = 306 }
+    public enum TouchPhase { Began = 0, Stationary = 2, Ended = 3 }
 
     public struct Touch
     {

@@ -99,13 +99,13 @@ namespace UnityEngine
             float dt = Step * Time.timeScale;
             Time.deltaTime = dt;
             Time.time += dt;
-            foreach (var s in Scripts()) if (!s.started) { s.started = true; Call(s, "Start"); }
+            foreach (var s in Scripts()) if (!s.started && Running(s)) { s.started = true; Call(s, "Start"); }
             for (fixedTime += dt; fixedTime >= Step - 1e-5f; fixedTime -= Step)
             {
-                foreach (var s in Scripts()) Call(s, "FixedUpdate");
+                Each("FixedUpdate");
                 Physics.Step(Step);
             }
-            foreach (var s in Scripts()) Call(s, "Update");
+            Each("Update");
             foreach (var g in Scene()) foreach (var c in g.comps.ToArray()) c.Tick(dt);
             foreach (var i in invokes.ToArray())
             {
@@ -117,7 +117,7 @@ namespace UnityEngine
                 if (r.frame != frameCount && Time.time >= r.until && Running(r.script)) Resume(r);
             Screen.Clear();
             GUI.color = Color.white;
-            foreach (var s in Scripts()) Call(s, "OnGUI");
+            Each("OnGUI");
             foreach (var d in destroys.ToArray())
                 if (d.Value <= Time.time) { destroys.Remove(d); Kill(d.Key); }
             objects.RemoveAll(g => g.destroyed);
@@ -153,6 +153,9 @@ namespace UnityEngine
         internal static List<GameObject> Scene() { return objects.FindAll(g => !g.prefab && g.activeInHierarchy); }
 
         static bool Running(MonoBehaviour s) { return s && s.enabled && !s.go.prefab && s.go.activeInHierarchy; }
+
+        // Calls a message on every running script; one that a script before it stopped is skipped.
+        static void Each(string message) { foreach (var s in Scripts()) if (Running(s)) Call(s, message); }
 
         static List<MonoBehaviour> Scripts()
         {

@@ -78,7 +78,7 @@ namespace UnityEngine
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Host.Sound(clip, position, 1); }
     }
 
-    public enum WrapMode { Default = 0, Once = 1 }
+    public enum WrapMode { Once = 1 }
 
     public class AnimationClip : Object { }
 

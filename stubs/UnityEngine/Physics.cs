@@ -42,7 +42,7 @@ namespace UnityEngine
     [Flags]
     public enum RigidbodyConstraints
     {
-        None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotation = 112
+        FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotation = 112
     }
 
     public class Rigidbody : Component
@@ -92,8 +92,7 @@ namespace UnityEngine
 
         internal static void Step(float dt)
         {
-            var bodies = new List<Rigidbody>();
-            foreach (var g in Host.Scene()) { var rb = g.rigidbody; if (rb && !rb.isKinematic) { rb.Move(dt); bodies.Add(rb); } }
+            foreach (var g in Host.Scene()) { var rb = g.rigidbody; if (rb && !rb.isKinematic) rb.Move(dt); }
             var all = Colliders();
             var now = new HashSet<long>();
             var enter = new List<KeyValuePair<Collider, Collider>>();
