@@ -94,15 +94,17 @@ namespace UnityEngine
         {
             foreach (var g in Host.Scene()) { var rb = g.rigidbody; if (rb && !rb.isKinematic) rb.Move(dt); }
             var all = Colliders();
+            var bodies = all.ConvertAll(c => c.attachedRigidbody);
+            var boxes = all.ConvertAll(c => c.bounds);
             var now = new HashSet<long>();
             var enter = new List<KeyValuePair<Collider, Collider>>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
                 {
                     Collider a = all[i], b = all[j];
-                    Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+                    Rigidbody ra = bodies[i], rb = bodies[j];
                     long key = Key(a, b);
-                    if ((ra == null && rb == null) || ra == (object)rb || ignored.Contains(key) || !Touch(a, ra, b) && !Touch(b, rb, a)) continue;
+                    if ((ra == null && rb == null) || ra == (object)rb || ignored.Contains(key) || !Touch(a, ra, boxes[i], b, boxes[j]) && !Touch(b, rb, boxes[j], a, boxes[i])) continue;
                     now.Add(key);
                     if (!contacts.Contains(key)) enter.Add(new KeyValuePair<Collider, Collider>(a, b));
                 }
@@ -118,9 +120,8 @@ namespace UnityEngine
 
         // Whether a touches b now, or a's body swept into b during this step; a body that swept into
         // a solid collider is put back where it met it.
-        static bool Touch(Collider a, Rigidbody body, Collider b)
+        static bool Touch(Collider a, Rigidbody body, Bounds ab, Collider b, Bounds bb)
         {
-            Bounds ab = a.bounds, bb = b.bounds;
             if (ab.Intersects(bb)) return true;
             if (body == null || body.isKinematic || body.gameObject != a.gameObject) return false;
             Vector3 delta = body.velocity * Host.Step;
