@@ -164,9 +164,7 @@ namespace UnityEngine
                 foreach (var c in g.comps)
                 {
                     var s = c as MonoBehaviour;
-                    if (s == null || !s.enabled) continue;
-                    if (!s.awoken) { s.awoken = true; Call(s, "Awake"); }
-                    list.Add(s);
+                    if (s != null && s.enabled) list.Add(s);
                 }
             return list;
         }
