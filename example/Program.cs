@@ -77,7 +77,7 @@ public static class Program
         Console.WriteLine("scene " + Application.loadedLevel + " \"" + Application.loadedLevelName + "\", time " + Time.time.ToString("0.00") + ", timeScale " + Time.timeScale + (Host.activityIndicator ? ", activity indicator on" : ""));
         Console.WriteLine("objects:");
         foreach (var g in Host.Objects.Where(g => g.activeInHierarchy))
-            Console.WriteLine("  " + g.name + (g.tag == "Untagged" ? "" : " [" + g.tag + "]") + " " + g.transform.position);
+            Console.WriteLine("  " + g.name + (g.tag == "Untagged" ? "" : " [" + g.tag + "]") + " " + g.transform.position + " turned " + g.transform.rotation.eulerAngles);
         Console.WriteLine("screen:");
         foreach (var d in Host.Screen) Console.WriteLine("  " + d);
         Console.WriteLine("sounds:");

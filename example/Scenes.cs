@@ -37,7 +37,7 @@ public static class Scenes
     }
 
     static Texture2D Tex(string name) { return new Texture2D(64, 64) { name = name }; }
-    static AudioClip Clip(string name) { return new AudioClip { name = name }; }
+    static AudioClip Clip(string name, float length = 1) { return new AudioClip { name = name, length = length }; }
 
     // A button as the UI has it: both button scripts answer OnClick by the object's name.
     static GameObject Button(string name, GameObject parent, bool active = true)
@@ -150,8 +150,11 @@ public static class Scenes
         fuel.explosion = effect.gameObject;
         fuel.turnSpeed = 100;
 
+        // The ground, below everything, for what misses every target.
+        Box(Obj("Terrain", 0, -3.5f, 0, null, "Terrain"), 1000, 1, 1000);
+
         // The targets: small enemies, a tank ahead, the gun, the cannon, the tanker, the launcher.
-        Obj("Camp", -20, 0, 60, null, "Camp");
+        Obj("Camp", -20, 0, -25, null, "Camp");
         Obj("camp2", 20, 0, 60, null, "camp2");
         var smallEnemy1 = Host.Prefab(SmallEnemy("Enemy3", "gb1", 0, 0, 0, enemyShell.transform, effect)).transform;
         var smallEnemy2 = Host.Prefab(SmallEnemy("Enemy3", "gb2", 0, 0, 0, enemyShell.transform, effect)).transform;
@@ -303,7 +306,7 @@ public static class Scenes
         var ui = controller.AddComponent<MenuController>();
         ui.rateURL = "market://details?id=tank.battle"; ui.moreURL = "market://search?q=pub:tank.battle";
         var music = Obj("Music", 0, 0, 0).AddComponent<AudioSource>();
-        music.clip = Clip("music");
+        music.clip = Clip("music", 120);
         music.gameObject.AddComponent<sound>();
         music.Play();
         Obj("radar", 0, 2, -1, player).AddComponent<rotate>();

@@ -197,7 +197,7 @@ public class CannonBulletCollision : MonoBehaviour
 
 		if (other.gameObject.tag == "level2heli") {
 				PlayExplosionSound ();
-				// helihitcount is static and is never reset here. The large effect plays only on
+				// helihitcount is static and is reset when a level starts. The large effect plays only on
 				// the exact 3rd hit, and later hits give only the small explosion.
 				helihitcount++;
 				// This small explosion is never given a Destroy timer, so it stays in the scene.
@@ -356,10 +356,10 @@ public class CannonBulletCollision : MonoBehaviour
 		//rocket lanucher destroy
 		if (other.gameObject.tag == "RocketLanucher") {
 				// XP is added on every hit, so a launcher gives 30 XP over its 3 hits.
-				// rocketLanucherCollisionCount is static and is not reset after the kill.
 				GameControllerScript.xpPoint = GameControllerScript.xpPoint + 10;
 				rocketLanucherCollisionCount++;
 				if (rocketLanucherCollisionCount == 3) {
+						rocketLanucherCollisionCount = 0;
 						GameControllerScript.isRocketLanucherDestroyed = true;
 						PlayExplosionSound ();
 						// The wreck is placed at an offset of (-9, +0.5, -7) from

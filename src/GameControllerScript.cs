@@ -52,6 +52,8 @@ public class GameControllerScript : MonoBehaviour
 		missioncompletedialog.SetActive(false);
 		EnemyBulletCollision.isfriend2destroyed = false;
 		EnemyBulletCollision.isfriend1destroyed = false;
+		CannonBulletCollision.helihitcount = 0;
+		helidestoryscript.isterrainhit = false;
 		// Update treats a stored counter of 1 as failure, so it is reset here so a value left from
 		// an earlier run does not fail this level at once.
 		PlayerPrefs.SetInt("counter", 0);

@@ -27,9 +27,6 @@ public class TargetEnemyTank : MonoBehaviour
         distance = 0;
         distance2 = 0;
         dist = 0;
-        // Resets both friend-destroyed flags when the scene starts.
-        EnemyBulletCollision.isfriend1destroyed = false;
-        EnemyBulletCollision.isfriend2destroyed = false;
     }
 
     void Update()

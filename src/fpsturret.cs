@@ -46,6 +46,8 @@ public void Update (){
 defaultpos = transform.position;
 if((GameControllerScript.isPause== true) || (EnemyBulletCollision.isPlayerDestroyed== true)|| (GameControllerScript.gameOver==true))
 {
+if(GameControllerScript.isPause==false)
+	OnEndGame();
 return; 
 }
 if(GameControllerScript.isPause==false && maxFuel>0)
@@ -91,6 +93,7 @@ Vector3 blastpos = GameObject.Find("Player Tank").transform.position;
 		GameObject blasto = (GameObject)Instantiate(explosion,blastpos,Quaternion.Euler(0, 0, 0));
 		Destroy(blasto.gameObject,2);
 		EnemyBulletCollision.isPlayerDestroyed=true;
+		OnEndGame();
   }
 }
 }

@@ -109,10 +109,10 @@ public class pausebuttons : MonoBehaviour
 
       // The "on" button turns sound off. This static value is never saved, so it returns to true
       // on every launch.
-      GameSound = false;
+      MenuControl.GameSound = false;
     }
     if (gameobjectname == "soundoffm") {
-      GameSound = true;
+      MenuControl.GameSound = true;
      }
     if (gameobjectname == "restartmf" || gameobjectname == "retrymf") {
       GameControllerScript.maxHealth = 100;

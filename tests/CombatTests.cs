@@ -73,6 +73,11 @@ public class CombatTests
         Assert.True(GameControllerScript.isRocketLanucherDestroyed);
         Assert.Null(Play.Find("Launcher_enemy"));
         Assert.Equal(41, GameControllerScript.xpPoint);
+
+        // On a replay the launcher again falls to 3 hits.
+        Host.Load("Level 1");
+        for (int i = 1; i <= 3; i++) Play.Shoot(Play.PlayerShell, "Launcher_enemy", new Vector3(0, 0, -4));
+        Assert.True(GameControllerScript.isRocketLanucherDestroyed);
     }
 
     [Fact]
@@ -108,7 +113,18 @@ public class CombatTests
         EnemyBulletCollision.isfriend1destroyed = true;
         Host.Frame();
         Assert.Equal("Player Tank", TargetEnemyTank.navTarget.name);
-        EnemyBulletCollision.isfriend1destroyed = EnemyBulletCollision.isfriend2destroyed = false;
+
+        // Left alone, the turrets and those respawned at the camp bring down both friends, then hit
+        // the player tank.
+        Play.Start("Level 1");
+        Play.Get<MachineGunScript>("MachineGun").enabled = false;
+        Host.Run(7);
+        Assert.True(EnemyBulletCollision.isfriend1destroyed && EnemyBulletCollision.isfriend2destroyed);
+        Assert.Equal("Player Tank", TargetEnemyTank.navTarget.name);
+        Assert.Equal(80, GameControllerScript.maxHealth);
+
+        Play.Start("Level 1");
+        a = Play.Find("Enemy3 a");
 
         Play.HoldFriendsFire();
         Host.Run(2.2f);
@@ -159,6 +175,7 @@ public class CombatTests
         MachineGunBulletCollision.countBulletCollision = 0;
         Host.Run(2);
         Assert.InRange(MachineGunBulletCollision.countBulletCollision, 9, 10);
+        Assert.True(Host.Sounds.Count(s => s.clip == "machine gun") > 1);
 
         gun.position = new Vector3(40, 0, -10);
         Host.Run(0.5f);
@@ -259,6 +276,13 @@ public class CombatTests
         Assert.True(Vector3.Angle(spin, rotor.forward) > 20);
         Host.Run(2);
         Assert.Contains(Host.Objects, g => g.name == "Explosion(Clone)" && Vector3.Distance(g.transform.position, heli.position) < 1.5f);
+
+        // A replayed level has a new helicopter, unhurt.
+        Host.Load("Level 1");
+        heli = Play.Find("Helicopter").transform;
+        Host.Run(1);
+        Assert.True(heli.position.y > 1.5f);
+        Assert.DoesNotContain(Host.Objects, g => g.name == "Explosion(Clone)" && Vector3.Distance(g.transform.position, new Vector3(20, 1, 60)) < 1);
     }
 
     [Fact]
@@ -340,6 +364,8 @@ public class CombatTests
             Assert.Equal(target == "body" ? 1 : 0, GameControllerScript.tankDestroyedCount);
             Host.Run(2.1f);
             Assert.Equal(target != "Camp", Play.Clone("Explosion(Clone)") != null && Host.Objects.Any(g => g.name == "Explosion(Clone)" && g.transform.position.y > 0.4f));
+            Host.Run(1);
+            Assert.False(GunScript.isDroneView || drone.gameObject.activeSelf);
         }
     }
 

@@ -143,10 +143,16 @@ public class LevelTests
         Host.Run(1.1f);
         Assert.Null(Play.Find("Player Tank"));
         Assert.True(EnemyBulletCollision.isPlayerDestroyed);
+        Assert.False(pad.enabled || Play.Get<Joystickforturret>("Joystickforturret").enabled);
 
+        // The end of the game stops the pads, but a pause does not.
         Play.Start("Level 1");
         var fuel = Play.Get<fpsturret>("Player Tank");
-        fuel.OnEndGame();
+        GameControllerScript.isPause = GameControllerScript.gameOver = true;
+        Host.Frame();
+        Assert.True(fuel.enabled && fuel.moveTouchPad.enabled);
+        GameControllerScript.isPause = false;
+        Host.Frame();
         Assert.False(fuel.enabled || fuel.moveTouchPad.enabled || fuel.rotateTouchPad.enabled);
     }
 

@@ -79,6 +79,11 @@ public class MenuTests
         Host.Frame();
         Assert.True(!c.soundon.activeSelf && c.soundoff.activeSelf);
         Assert.Equal(0, AudioListener.volume);
+        Host.Sounds.Clear();
+        Host.Load("Level 1");
+        Host.Run(1);
+        Assert.Contains(Host.Sounds, s => s.clip == "music");
+        Assert.All(Host.Sounds, s => Assert.Equal(0, s.volume));
     }
 
     [Fact]
@@ -155,10 +160,15 @@ public class MenuTests
         Assert.Equal(3, activeGuiLayers.activeVar);
         Assert.Equal("menu level", Application.loadedLevelName);
 
-        Play.Press("soundonm");
-        Assert.False(pausebuttons.GameSound);
-        Play.Press("soundoffm");
-        Assert.True(pausebuttons.GameSound);
+        // Only pausebuttons answers here, not Buttonclick beside it.
+        foreach (var name in new[] { "soundonm", "soundoffm" })
+        {
+            var sounds = Play.Get<pausebuttons>(name);
+            sounds.StartCoroutine(sounds.OnClick());
+            Host.Frame();
+            Assert.Equal(name == "soundoffm", MenuControl.GameSound);
+            Assert.Equal(name == "soundoffm" ? 1 : 0, AudioListener.volume);
+        }
         var menu = Play.Get<MenuScript>("Menu");
         MenuScript.showlevelscreen = true;
         Host.Frame();

@@ -308,6 +308,8 @@ namespace UnityEngine
         }
 
         internal static void Draw(string kind, Rect rect, string content) { Screen.Add(new Drawn { kind = kind, rect = rect, content = content, color = GUI.color }); }
-        internal static void Sound(AudioClip clip, Vector3 position, float volume) { Sounds.Add(new Played { clip = clip == null ? null : clip.name, position = position, volume = volume }); }
+        internal static float RealTime { get { return frameCount * Step; } }
+        // Every sound is heard scaled by the listener's volume.
+        internal static void Sound(AudioClip clip, Vector3 position, float volume) { Sounds.Add(new Played { clip = clip == null ? null : clip.name, position = position, volume = volume * AudioListener.volume }); }
     }
 }

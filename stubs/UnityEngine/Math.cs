@@ -93,6 +93,19 @@ namespace UnityEngine
         {
             return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
         }
+        // The angles that Euler turns back into this rotation, each from 0 to 360; looking straight up
+        // or down, z is 0.
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                Vector3 f = this * Vector3.forward, r = this * Vector3.right, u = this * Vector3.up;
+                double x = Math.Asin(Math.Max(-1, Math.Min(1, -f.y))), y = Math.Atan2(f.x, f.z), z = Math.Atan2(r.y, u.y);
+                if (Math.Abs(f.y) > 0.9999f) { y = Math.Atan2(-r.z, r.x); z = 0; }
+                return new Vector3(Degrees(x), Degrees(y), Degrees(z));
+            }
+        }
+        static float Degrees(double radians) { return (float)((radians * 180 / Math.PI % 360 + 360) % 360); }
         public static Quaternion Inverse(Quaternion q) { q = q.Normalized(); return new Quaternion(-q.x, -q.y, -q.z, q.w); }
         public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
         public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)

@@ -59,7 +59,10 @@ namespace UnityEngine
         }
     }
 
-    public class AudioClip : Object { }
+    public class AudioClip : Object
+    {
+        public float length;
+    }
 
     public static class AudioListener
     {
@@ -70,10 +73,14 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1;
-        public bool isPlaying { get; private set; }
+        float ends = -1;
 
-        public void Play() { isPlaying = true; Host.Sound(clip, transform.position, volume); }
-        public void Stop() { isPlaying = false; }
+        // Sound runs in real time, as Unity's does while time is frozen: a source stops when its clip
+        // has ended.
+        public bool isPlaying { get { return Host.RealTime < ends; } }
+
+        public void Play() { ends = clip == null ? -1 : Host.RealTime + clip.length; Host.Sound(clip, transform.position, volume); }
+        public void Stop() { ends = -1; }
         public void PlayOneShot(AudioClip clip, float volumeScale) { Host.Sound(clip, transform.position, volume * volumeScale); }
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Host.Sound(clip, position, 1); }
     }
