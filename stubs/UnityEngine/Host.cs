@@ -220,9 +220,9 @@ namespace UnityEngine
             catch (TargetInvocationException e) { Print(s.GetType().Name + "." + name + ": " + e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
         }
 
-        internal static void Send(GameObject g, string name, object arg)
+        internal static void Send(GameObject g, string name, params object[] args)
         {
-            foreach (var c in g.comps.ToArray()) if (c is MonoBehaviour) Call((MonoBehaviour)c, name, arg);
+            foreach (var c in g.comps.ToArray()) if (c is MonoBehaviour) Call((MonoBehaviour)c, name, args);
         }
 
         internal static void StartCoroutine(MonoBehaviour s, IEnumerator routine)

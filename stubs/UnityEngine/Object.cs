@@ -85,7 +85,7 @@ namespace UnityEngine
             foreach (var kid in transform.kids)
                 if (kid.go.activeInHierarchy) kid.go.Collect(type, found);
         }
-        public void SendMessage(string methodName) { foreach (var c in comps.ToArray()) if (c is MonoBehaviour) Host.Call((MonoBehaviour)c, methodName); }
+        public void SendMessage(string methodName) { Host.Send(this, methodName); }
 
         public Collider collider { get { return GetComponent<Collider>(); } }
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
