@@ -32,7 +32,7 @@ public class CannonBulletCollision : MonoBehaviour
 	public GameObject destroyMachine;
 	public GameObject normalMachineGun;
 	[NonSerialized]
-	static private int rocketLanucherCollisionCount = 0;
+	static public int rocketLanucherCollisionCount = 0;
 	[NonSerialized]
 	static public bool isMachineDestroy = false;
 	[NonSerialized]
@@ -105,9 +105,8 @@ public class CannonBulletCollision : MonoBehaviour
 				if (other.transform.GetChild (0).gameObject.name == "gb6")
 					Destroy (other.gameObject.transform.parent.gameObject);
 
-				// The shell is never destroyed in this branch, so it keeps flying and can hit more
-				// objects.
 				Destroy (other.gameObject);
+				Destroy (gameObject);
 				Transform explosion4 = (Transform)Instantiate (dieEffectsPrefab, transform.position, transform.rotation);
 				Destroy (explosion4.gameObject, timeOut);
 
@@ -123,11 +122,11 @@ public class CannonBulletCollision : MonoBehaviour
 				if (other.transform.GetChild (0).gameObject.name == "gb5")
 										  Instantiate (sEnemy5, enemiespos1 [UnityEngine.Random.Range (0, enemiespos1.Length)].transform.position, Quaternion.identity);
 				if (other.transform.GetChild (0).gameObject.name == "gb7")
-										  Instantiate (sEnemy4, enemiespos1 [UnityEngine.Random.Range (0, enemiespos1.Length)].transform.position, Quaternion.identity);
+										  Instantiate (sEnemy7, enemiespos1 [UnityEngine.Random.Range (0, enemiespos1.Length)].transform.position, Quaternion.identity);
 				if (other.transform.GetChild (0).gameObject.name == "gb8")
-										  Instantiate (sEnemy5, enemiespos1 [UnityEngine.Random.Range (0, enemiespos1.Length)].transform.position, Quaternion.identity);
+										  Instantiate (sEnemy8, enemiespos1 [UnityEngine.Random.Range (0, enemiespos1.Length)].transform.position, Quaternion.identity);
 				if (other.transform.GetChild (0).gameObject.name == "gb9")
-										  Instantiate (sEnemy6, enemiespos1 [UnityEngine.Random.Range (0, enemiespos1.Length)].transform.position, Quaternion.identity);
+										  Instantiate (sEnemy9, enemiespos1 [UnityEngine.Random.Range (0, enemiespos1.Length)].transform.position, Quaternion.identity);
 
 
 		}
@@ -200,8 +199,8 @@ public class CannonBulletCollision : MonoBehaviour
 				// helihitcount is static and is reset when a level starts. The large effect plays only on
 				// the exact 3rd hit, and later hits give only the small explosion.
 				helihitcount++;
-				// This small explosion is never given a Destroy timer, so it stays in the scene.
 				explosion3 = (Transform)Instantiate (smallExplosion, transform.position, transform.rotation);
+				Destroy (explosion3.gameObject, timeOut);
 
 				if (helihitcount == 3) {
 						explosion3 = (Transform)Instantiate (dieEffectsPrefab, transform.position, transform.rotation);
@@ -260,9 +259,7 @@ public class CannonBulletCollision : MonoBehaviour
 		if (other.gameObject.tag == "Tent") {
 				PlayExplosionSound ();
 				explosion3 = (Transform)Instantiate (smallExplosion, transform.position, transform.rotation);
-				// Unlike the other branches, there is no timeOut here, so the explosion object is
-				// destroyed at the end of this frame.
-				Destroy (explosion3.gameObject);
+				Destroy (explosion3.gameObject, timeOut);
 				Destroy (gameObject);
 		}
 		if (other.gameObject.tag == "SignalStop") {
@@ -326,9 +323,7 @@ public class CannonBulletCollision : MonoBehaviour
 				GameControllerScript.cannonGunDestroyedCount++;
 				PlayExplosionSound ();
 				Vector3 pos = new Vector3 (-47.34832f, 0.2306252f, 35.65545f);
-				// The rotation comes from the normalCannon2 field, so that object must still exist
-				// when this runs.
-				Quaternion rot = normalCannon2.transform.rotation;
+				Quaternion rot = normalCannon3.transform.rotation;
 				Destroy (other.gameObject);
 				Instantiate (cannonlDestroy, pos, rot);
 				Vector3 pos1 = new Vector3 (-46.76529f, -0.3317585f, 36.40991f);
@@ -342,10 +337,9 @@ public class CannonBulletCollision : MonoBehaviour
 				GameControllerScript.cannonGunDestroyedCount++;
 				PlayExplosionSound ();
 				// The wreck's z is 7 units behind normalCannon4's position. That field must still
-				// point at a live object, otherwise reading its transform throws. The rotation is
-				// taken from normalCannon2, so that field must also stay valid.
+				// point at a live object, otherwise reading its transform throws.
 				Vector3 pos = new Vector3 (-58.42314f, 0.2361928f, normalCannon4.transform.position.z - 7);
-				Quaternion rot = normalCannon2.transform.rotation;
+				Quaternion rot = normalCannon4.transform.rotation;
 				Destroy (other.gameObject);
 				Instantiate (cannonlDestroy, pos, rot);
 				Vector3 pos1 = new Vector3 (-57.86148f, -0.3340163f, 36.46279f);

@@ -49,8 +49,8 @@ public class Drone : MonoBehaviour
                     // to be seen.
                     mytime = Time.time + 3;
                     ray = SDroneMoving.gamePlayCam.ScreenPointToRay(Input.mousePosition);
-                    // If the ray hits nothing, hit keeps its previous contents, so the drop below
-                    // reads whatever was stored from before.
+                    // If the ray hits nothing, hit is cleared, and the drop below takes the miss
+                    // branch.
                     if (Physics.Raycast(ray, out hit))
                     {
                         hitPosition = hit.point;
@@ -60,8 +60,8 @@ public class Drone : MonoBehaviour
             }
             else
             {
-                // Touch 0 is read only when not in the editor.
-                if (rect.Contains(Input.GetTouch(0).position))
+                // Touch 0 is read only when not in the editor, and only while a finger is down.
+                if (Input.touchCount > 0 && rect.Contains(Input.GetTouch(0).position))
                 {
                     if (Input.GetTouch(0).phase == TouchPhase.Ended)
                     {
@@ -97,9 +97,9 @@ public class Drone : MonoBehaviour
             isDrop = false;
             isHiting = false;
             GunScript.isDroneActive = false;
-            if (hit.collider.gameObject.tag == "MachineGun" || hit.collider.gameObject.tag == "MachineGun2" || hit.collider.gameObject.tag == "MachineGun3"
+            if (hit.collider != null && (hit.collider.gameObject.tag == "MachineGun" || hit.collider.gameObject.tag == "MachineGun2" || hit.collider.gameObject.tag == "MachineGun3"
                 || hit.collider.gameObject.tag == "MachineGun4" || hit.collider.gameObject.tag == "MachineGun5" || hit.collider.gameObject.tag == "MachineGun6"
-                || hit.collider.gameObject.tag == "MachineGun7" || hit.collider.gameObject.tag == "MachineGun8")
+                || hit.collider.gameObject.tag == "MachineGun7" || hit.collider.gameObject.tag == "MachineGun8"))
             {
                 isTime = true;
                 var go = Instantiate(droneExplosion, hitPosition, transform.rotation);
@@ -108,20 +108,20 @@ public class Drone : MonoBehaviour
                 // targets below are hidden without being counted.
                 GameControllerScript.machineGunDestroyedCount++;
             }
-            else if (hit.collider.gameObject.tag == "Enemy1" || hit.collider.gameObject.tag == "Enemy2" || hit.collider.gameObject.tag == "Enemy3" || hit.collider.gameObject.tag == "Enemy4"
+            else if (hit.collider != null && (hit.collider.gameObject.tag == "Enemy1" || hit.collider.gameObject.tag == "Enemy2" || hit.collider.gameObject.tag == "Enemy3" || hit.collider.gameObject.tag == "Enemy4"
                 || hit.collider.gameObject.tag == "Enemy5" || hit.collider.gameObject.tag == "Enemy6" || hit.collider.gameObject.tag == "Enemy7" || hit.collider.gameObject.tag == "Enemy8"
-                || hit.collider.gameObject.tag == "Enemy9" || hit.collider.gameObject.tag == "Enemy10" || hit.collider.gameObject.tag == "Enemy11" || hit.collider.gameObject.tag == "Enemy12")
+                || hit.collider.gameObject.tag == "Enemy9" || hit.collider.gameObject.tag == "Enemy10" || hit.collider.gameObject.tag == "Enemy11" || hit.collider.gameObject.tag == "Enemy12"))
             {
                 isTime = true;
                 var go = Instantiate(droneExplosion, hitPosition, transform.rotation);
                 hit.transform.gameObject.SetActive(false);
                 GameControllerScript.tankDestroyedCount++;
             }
-            else if (hit.collider.gameObject.tag == "CannonNormal1" || hit.collider.gameObject.tag == "CannonNormal2" || hit.collider.gameObject.tag == "CannonNormal3"
+            else if (hit.collider != null && (hit.collider.gameObject.tag == "CannonNormal1" || hit.collider.gameObject.tag == "CannonNormal2" || hit.collider.gameObject.tag == "CannonNormal3"
                 || hit.collider.gameObject.tag == "CannonNormal4" || hit.collider.gameObject.tag == "RocketLanucher" || hit.collider.gameObject.tag == "OilTanker1"
                 || hit.collider.gameObject.tag == "OilTanker2" || hit.collider.gameObject.tag == "OilTanker3" || hit.collider.gameObject.tag == "OilTanker4" || hit.collider.gameObject.tag == "OilTanker5"
                 || hit.collider.gameObject.tag == "OilTanker6" || hit.collider.gameObject.tag == "OilTanker7" || hit.collider.gameObject.tag == "OilTanker8" || hit.collider.gameObject.tag == "OilTanker9"
-                || hit.collider.gameObject.tag == "OilTanker10" || hit.collider.gameObject.tag == "OilTanker11" || hit.collider.gameObject.tag == "OilTanker12")
+                || hit.collider.gameObject.tag == "OilTanker10" || hit.collider.gameObject.tag == "OilTanker11" || hit.collider.gameObject.tag == "OilTanker12"))
             {
                 isTime = true;
                 var go = Instantiate(droneExplosion, hitPosition, transform.rotation);

@@ -78,7 +78,7 @@ public class EnemyScript : MonoBehaviour
 
         // The turret tracks only when the target lies strictly between 0 and 35 degrees from the
         // reference forward; otherwise it swings back toward the reference point.
-        if (!(Mathf.Abs(anglecam) <= 0) && !(Mathf.Abs(anglecam) >= 35) && targetDis2 < 4)
+        if (navTarget != null && !(Mathf.Abs(anglecam) <= 0) && !(Mathf.Abs(anglecam) >= 35) && targetDis2 < 4)
             {
 
                 targetDis = (int)Vector3.Distance(navTarget.transform.position, this.transform.position);

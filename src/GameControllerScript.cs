@@ -53,6 +53,7 @@ public class GameControllerScript : MonoBehaviour
 		EnemyBulletCollision.isfriend2destroyed = false;
 		EnemyBulletCollision.isfriend1destroyed = false;
 		CannonBulletCollision.helihitcount = 0;
+		CannonBulletCollision.rocketLanucherCollisionCount = 0;
 		helidestoryscript.isterrainhit = false;
 		// Update treats a stored counter of 1 as failure, so it is reset here so a value left from
 		// an earlier run does not fail this level at once.
@@ -104,7 +105,7 @@ public class GameControllerScript : MonoBehaviour
 			backCamera.camera.active = true;
 		}
         //for level complete==================
-		if (enemyhitbyplayer + enemyhitbytanks >= 45)
+		if (enemyhitbyplayer + enemyhitbytanks >= 45 && !showlevelcompletemenu)
         {
             print("dialogshould display");
             showlevelcompletemenu = true;

@@ -51,6 +51,8 @@ public class LauncherEnemy : MonoBehaviour
 			// Out of range the attack clip drops to layer -1, below the layers it plays on when
 			// firing, so other animation shows through.
 			model.animation[attackAnim.name].layer = -1;
+			CancelInvoke("Anim");
+			isAttackAnimationStart = false;
 			print("lower");
 		}
 	}
@@ -70,8 +72,7 @@ public class LauncherEnemy : MonoBehaviour
 			// would add another repeating "Anim" call.
 			if(isAttackAnimationStart == false)
 			{
-			// After 0.3 s "Anim" runs again every 4 s, and it goes on running after the player
-			// leaves range.
+			// After 0.3 s "Anim" runs again every 4 s, until the player leaves range.
 			InvokeRepeating("Anim", 0.3f ,4);
 			isAttackAnimationStart = true;
 			}

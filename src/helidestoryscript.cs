@@ -24,6 +24,9 @@ public class helidestoryscript : MonoBehaviour
 			 if(transform.position.y <= -1.337921f)
 			{
 				isterrainhit=true;
+				// The wreck stays where it landed, so the flag is raised, and the crash effect
+				// spawned, only once.
+				enabled=false;
 				transform.Rotate(Vector3.forward * 600 * Time.deltaTime);
 			}
 		}

@@ -152,9 +152,11 @@ public class pausebuttons : MonoBehaviour
 
   public virtual IEnumerator  Load ()
   {	
-    // The style is an Android setting. Nothing in this class stops the indicator.
+    // The style is an Android setting. A scene load ends this button, and this coroutine, before
+    // the next frame; a pause does not, so the indicator is stopped then.
     Handheld.SetActivityIndicatorStyle (AndroidActivityIndicatorStyle.Large);
     Handheld.StartActivityIndicator ();
     yield return new WaitForSeconds (0);
+    Handheld.StopActivityIndicator ();
   }
 }

@@ -31,8 +31,9 @@ public void Update () {
       if (Physics.Raycast (transform.position, forward,out hit,150)) {
       Debug.Log("Hit");
       
-      // The hit object must have at least one child, or GetChild(0) throws; any other child name
-      // leaves autotex unchanged.
+      // An object without children is passed over; any other child name leaves autotex
+      // unchanged.
+      if(hit.transform.childCount > 0)
       if(hit.transform.GetChild(0).gameObject.name=="gb1" ){
       
       autotex=1;

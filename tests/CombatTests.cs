@@ -74,9 +74,15 @@ public class CombatTests
         Assert.Null(Play.Find("Launcher_enemy"));
         Assert.Equal(41, GameControllerScript.xpPoint);
 
-        // On a replay the launcher again falls to 3 hits.
+        // On a replay the launcher again falls to 3 hits, whatever hits the last one took.
         Host.Load("Level 1");
-        for (int i = 1; i <= 3; i++) Play.Shoot(Play.PlayerShell, "Launcher_enemy", new Vector3(0, 0, -4));
+        Play.Shoot(Play.PlayerShell, "Launcher_enemy", new Vector3(0, 0, -4));
+        Host.Load("Level 1");
+        for (int i = 1; i <= 3; i++)
+        {
+            Assert.False(GameControllerScript.isRocketLanucherDestroyed);
+            Play.Shoot(Play.PlayerShell, "Launcher_enemy", new Vector3(0, 0, -4));
+        }
         Assert.True(GameControllerScript.isRocketLanucherDestroyed);
     }
 
@@ -223,6 +229,11 @@ public class CombatTests
         var friend = Play.Find("friend1").transform;
         Host.Run(0.5f);
         Assert.True(Vector3.Angle(friend.forward, new Vector3(-24, 0, 20) - friend.position) < 2);
+        var enemies = GameObject.FindGameObjectsWithTag("Enemy3");
+        foreach (var g in enemies) g.SetActive(false);
+        Host.Frame();
+        Assert.False(Play.Logged("Exception"));
+        foreach (var g in enemies) g.SetActive(true);
         Host.Run(1.8f);
         Assert.Null(Play.Find("Enemy3 a"));
     }
@@ -276,6 +287,9 @@ public class CombatTests
         Assert.True(Vector3.Angle(spin, rotor.forward) > 20);
         Host.Run(2);
         Assert.Contains(Host.Objects, g => g.name == "Explosion(Clone)" && Vector3.Distance(g.transform.position, heli.position) < 1.5f);
+        int effects = Host.Objects.Count(g => g.name == "Explosion(Clone)");
+        Host.Run(1);
+        Assert.Equal(effects, Host.Objects.Count(g => g.name == "Explosion(Clone)"));
 
         // A replayed level has a new helicopter, unhurt.
         Host.Load("Level 1");
@@ -310,9 +324,11 @@ public class CombatTests
         Play.Start("Level 1");
         var gun = Play.Find("Main_Turre").transform;
         var a = Play.Find("Enemy3 a");
+        Play.Find("Tree").transform.position = new Vector3(0, 0, 10);
         Host.Run(0.3f);
         Assert.True(Vector3.Angle(Vector3.forward, gun.forward) < 1);
         Assert.Equal(0, turretraycast.autotex);
+        Assert.False(Play.Logged("Exception"));
         a.transform.position = new Vector3(-5, 0, 20);
         Host.Run(0.5f);
         Assert.True(Vector3.Angle(gun.forward, a.transform.position - gun.position) < 2);
@@ -332,8 +348,8 @@ public class CombatTests
         var drone = Play.Get<Drone>("Drone");
         Assert.Single(Play.Drawn("droneBtn"));
         Host.TouchAt(1233, 421, 0.1f);
-        Host.Run(0.1f);
-        Assert.True(GunScript.isDroneView && GunScript.isDroneActive);
+        Host.Run(0.2f);
+        Assert.True(GunScript.isDroneView && GunScript.isDroneActive && !Play.Logged("Exception"));
         Assert.True(drone.SDroneMoving.gamePlayCamObj.activeSelf && !drone.SDroneMoving.defaultCam.activeSelf);
         var gun = Play.Find("MachineGun");
         Vector3 p = drone.SDroneMoving.gamePlayCam.WorldToScreenPoint(gun.transform.position + new Vector3(0, 0.5f, 0));
@@ -367,6 +383,15 @@ public class CombatTests
             Host.Run(1);
             Assert.False(GunScript.isDroneView || drone.gameObject.activeSelf);
         }
+
+        // A click where the ray meets nothing at all is a miss too.
+        Play.Start("Level 1", editor: true);
+        Play.Find("Terrain").SetActive(false);
+        Host.Click(1233, 421);
+        Host.Frame();
+        Host.Click(300, 600);
+        Host.Run(3.1f);
+        Assert.False(GunScript.isDroneView || Play.Logged("Exception"));
     }
 
     [Fact]

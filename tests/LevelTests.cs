@@ -61,6 +61,8 @@ public class LevelTests
         Assert.Equal(0, PlayerPrefs.GetInt("XPPoint"));
         Assert.Equal(1, PlayerPrefs.GetInt("levecleared"));
         Assert.False(EnemyBulletCollision.isPlayerDestroyed);
+        Host.Run(0.1f);
+        Assert.Equal(1, MenuScript.level);
     }
 
     [Fact]

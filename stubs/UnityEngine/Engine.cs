@@ -100,6 +100,7 @@ namespace UnityEngine
     {
         public static void SetActivityIndicatorStyle(AndroidActivityIndicatorStyle style) { }
         public static void StartActivityIndicator() { Host.activityIndicator = true; }
+        public static void StopActivityIndicator() { Host.activityIndicator = false; }
     }
 
     public static class Debug
