@@ -57,6 +57,8 @@ public class pausebuttons : MonoBehaviour
       print ("paused");
 
       StartCoroutine (Load ());
+      // A pause loads nothing, so the indicator that Load starts is stopped at once.
+      Handheld.StopActivityIndicator ();
       // A zero timeScale freezes physics and all scaled-time waits until resume sets it back to 1.
       Time.timeScale = 0;
       activeGuiLayers.activeVar = 1;
@@ -67,6 +69,7 @@ public class pausebuttons : MonoBehaviour
       Time.timeScale = 0;
       print ("dialog works");
       StartCoroutine (Load ());
+      Handheld.StopActivityIndicator ();
     }
     if (gameobjectname == "menumf") {
       print ("menunguimf");
@@ -152,11 +155,9 @@ public class pausebuttons : MonoBehaviour
 
   public virtual IEnumerator  Load ()
   {	
-    // The style is an Android setting. A scene load ends this button, and this coroutine, before
-    // the next frame; a pause does not, so the indicator is stopped then.
+    // The style is an Android setting.
     Handheld.SetActivityIndicatorStyle (AndroidActivityIndicatorStyle.Large);
     Handheld.StartActivityIndicator ();
     yield return new WaitForSeconds (0);
-    Handheld.StopActivityIndicator ();
   }
 }

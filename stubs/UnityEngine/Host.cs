@@ -26,7 +26,7 @@ namespace UnityEngine
         static readonly List<Routine> routines = new List<Routine>();
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         internal static SceneEntry pendingLevel;
-        internal static bool building, mouseDown, inFrame;
+        internal static bool building, mouseDown;
         internal static Vector3 mousePosition;
         internal static Vector2? guiPress;
         internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>(), keysHeld = new HashSet<KeyCode>();
@@ -90,7 +90,6 @@ namespace UnityEngine
         public static void Frame()
         {
             frameCount++;
-            inFrame = true;
             touches.Clear();
             foreach (var h in held)
                 touches.Add(new Touch { position = h.at, phase = !h.begun ? TouchPhase.Began : h.left == 1 ? TouchPhase.Ended : TouchPhase.Stationary });
@@ -129,7 +128,6 @@ namespace UnityEngine
             mouseDown = false;
             foreach (var h in held) { h.begun = true; h.left--; }
             held.RemoveAll(h => h.left <= 0);
-            inFrame = false;
             if (pendingLevel != null) LoadNow(pendingLevel);
         }
 
@@ -232,8 +230,6 @@ namespace UnityEngine
             var r = new Routine { script = s };
             r.stack.Push(routine);
             Resume(r);
-            // One started between frames, as by a button press, began in the next frame.
-            if (!inFrame) r.frame++;
             if (r.stack.Count > 0) routines.Add(r);
         }
 
