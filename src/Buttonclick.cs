@@ -40,7 +40,7 @@ public class Buttonclick : UnityEngine.MonoBehaviour
         }
         if (name == "menumf")
         {
-            StartCoroutine_Auto(Load());
+            StartCoroutine(Load());
             // The flag is static, so it survives the scene load and the menu opens on the level
             // dialog.
             MenuControl.LevelMenu = true;
@@ -48,7 +48,7 @@ public class Buttonclick : UnityEngine.MonoBehaviour
         }
         if (name == "retrymf")
         {
-            StartCoroutine_Auto(Load());
+            StartCoroutine(Load());
             // Reloading the current scene index restarts the level from scratch.
             UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
         }
@@ -59,7 +59,7 @@ public class Buttonclick : UnityEngine.MonoBehaviour
         }
         if (name == "restart")
         {
-            StartCoroutine_Auto(Load());
+            StartCoroutine(Load());
             UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
         }
         if (name == "more")
@@ -80,6 +80,6 @@ public class Buttonclick : UnityEngine.MonoBehaviour
     {
         UnityEngine.Handheld.SetActivityIndicatorStyle(UnityEngine.AndroidActivityIndicatorStyle.Large);
         UnityEngine.Handheld.StartActivityIndicator();
-        yield return new UnityEngine.WaitForSeconds((float)(0));
+        yield return new UnityEngine.WaitForSeconds(0);
     }
 }

@@ -41,13 +41,13 @@ public class MenuControl : UnityEngine.MonoBehaviour
         {
             // Dialogs are swapped by moving one to (10,10,10) instead of deactivating it, because
             // PlayDialog's active state is driven by the quit flag below.
-            LevelDialog.transform.position = new UnityEngine.Vector3((float)(0), (float)(0), (float)(0));
-            PlayDialog.transform.position = new UnityEngine.Vector3((float)(10), (float)(10), (float)(10));
+            LevelDialog.transform.position = new UnityEngine.Vector3(0, 0, 0);
+            PlayDialog.transform.position = new UnityEngine.Vector3(10, 10, 10);
         }
         else
         {
-            PlayDialog.transform.position = new UnityEngine.Vector3((float)(0), (float)(0), (float)(0));
-            LevelDialog.transform.position = new UnityEngine.Vector3((float)(10), (float)(10), (float)(10));
+            PlayDialog.transform.position = new UnityEngine.Vector3(0, 0, 0);
+            LevelDialog.transform.position = new UnityEngine.Vector3(10, 10, 10);
         }
         if (QuitGame)
         {
@@ -64,18 +64,18 @@ public class MenuControl : UnityEngine.MonoBehaviour
             // The quit dialog mutes audio even while sound is on.
             if (!QuitGame)
             {
-                UnityEngine.AudioListener.volume = (float)(1);
+                UnityEngine.AudioListener.volume = 1;
             }
             else
             {
-                UnityEngine.AudioListener.volume = (float)(0);
+                UnityEngine.AudioListener.volume = 0;
             }
             soundon.SetActive(true);
             soundoff.SetActive(false);
         }
         else
         {
-            UnityEngine.AudioListener.volume = (float)(0);
+            UnityEngine.AudioListener.volume = 0;
             soundon.SetActive(false);
             soundoff.SetActive(true);
         }

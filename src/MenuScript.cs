@@ -59,7 +59,7 @@ public class MenuScript : UnityEngine.MonoBehaviour
         SH = UnityEngine.Screen.height;
         // This is a square whose side is 25.6% of the screen height, placed at the bottom-left. On
         // a 720-pixel-high screen the side is 184.32 and y is 720 - 184.32 = 535.68.
-        rectTryMe = new UnityEngine.Rect((float)(0), UnityEngine.Screen.height - UnityEngine.Screen.height * (float)(0.256), UnityEngine.Screen.height * (float)(0.256), UnityEngine.Screen.height * (float)(0.256));
+        rectTryMe = new UnityEngine.Rect(0, UnityEngine.Screen.height - UnityEngine.Screen.height * 0.256f, UnityEngine.Screen.height * 0.256f, UnityEngine.Screen.height * 0.256f);
         istexTryMe = true;
     }
     
@@ -118,7 +118,7 @@ public class MenuScript : UnityEngine.MonoBehaviour
                     quitdialog.SetActive(false);
                     menuscreen.SetActive(true);
                     levelscreen.SetActive(false);
-                    UnityEngine.Time.timeScale = (float)(1);
+                    UnityEngine.Time.timeScale = 1;
                 }
                 else
                 {
@@ -126,7 +126,7 @@ public class MenuScript : UnityEngine.MonoBehaviour
                     menuscreen.SetActive(false);
                     // A timeScale of 0 freezes time-based updates while the quit dialog is open.
                     // The other branch restores it to 1.
-                    UnityEngine.Time.timeScale = (float)(0);
+                    UnityEngine.Time.timeScale = 0;
                 }
                 // The flag is flipped after the branch, so the branch above acted on the state
                 // from before this key press.
@@ -179,7 +179,7 @@ public class MenuScript : UnityEngine.MonoBehaviour
     {
         UnityEngine.Handheld.SetActivityIndicatorStyle(UnityEngine.AndroidActivityIndicatorStyle.Large);
         UnityEngine.Handheld.StartActivityIndicator();
-        yield return new UnityEngine.WaitForSeconds((float)(0));
+        yield return new UnityEngine.WaitForSeconds(0);
     }
     
     public virtual void Main()

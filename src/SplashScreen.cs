@@ -5,15 +5,15 @@ public class SplashScreen : UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        StartCoroutine_Auto(Load());
+        StartCoroutine(Load());
     }
     
     public virtual void OnGUI()
     {
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(0), (float)(0), UnityEngine.Screen.width, UnityEngine.Screen.height), splashTexture);
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), splashTexture);
         // OnGUI is called every frame, so a five-second Invoke is queued on each pass. The first
         // one to fire loads scene index 1.
-        Invoke("LoadMenueScene", (float)(5));
+        Invoke("LoadMenueScene", 5);
     }
     
     public virtual void LoadMenueScene()
@@ -27,6 +27,6 @@ public class SplashScreen : UnityEngine.MonoBehaviour
         UnityEngine.Handheld.StartActivityIndicator();
         // A zero-second wait still resumes on the next frame, and the indicator keeps spinning
         // through the scene load.
-        yield return new UnityEngine.WaitForSeconds((float)(0));
+        yield return new UnityEngine.WaitForSeconds(0);
     }
 }

@@ -5,15 +5,15 @@ public class StartupSplash : UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        StartCoroutine_Auto(Load());
+        StartCoroutine(Load());
     }
     
     public virtual void OnGUI()
     {
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(0), (float)(0), UnityEngine.Screen.width, UnityEngine.Screen.height), splashTexture);
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), splashTexture);
         // OnGUI runs at least once per frame, so another one-second Invoke is queued on every GUI
         // pass. The first one to fire loads scene index 1.
-        Invoke("LoadMenueScene", (float)(1));
+        Invoke("LoadMenueScene", 1);
     }
     
     public virtual void LoadMenueScene()
@@ -27,6 +27,6 @@ public class StartupSplash : UnityEngine.MonoBehaviour
         UnityEngine.Handheld.StartActivityIndicator();
         // A zero-second wait still resumes on the next frame. The indicator started above keeps
         // spinning while the scene loads.
-        yield return new UnityEngine.WaitForSeconds((float)(0));
+        yield return new UnityEngine.WaitForSeconds(0);
     }
 }

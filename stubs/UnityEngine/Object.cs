@@ -135,7 +135,6 @@ namespace UnityEngine
         public void CancelInvoke(string methodName) { Host.invokes.RemoveAll(i => i.script == (object)this && i.method == methodName); }
         public void StartCoroutine(IEnumerator routine) { Host.StartCoroutine(this, routine); }
         public void StartCoroutine(string methodName) { Host.Call(this, methodName); }
-        public void StartCoroutine_Auto(IEnumerator routine) { StartCoroutine(routine); }
     }
 
     public sealed class WaitForSeconds
