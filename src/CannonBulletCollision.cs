@@ -78,8 +78,6 @@ public class CannonBulletCollision : MonoBehaviour
 
 	public virtual void  OnCollisionEnter (Collision other)
 	{
-		GameObject[] others = null;
-		
 		// Turns off contact between this shell and what it hit, so the same pair does not report a
 		// second OnCollisionEnter.
 		Physics.IgnoreCollision(other.collider, collider);
@@ -152,7 +150,6 @@ public class CannonBulletCollision : MonoBehaviour
 				Destroy (gameObject);
 		}
 		if (other.gameObject.tag == "Enemy7") {
-				Transform temp = null;
 				PlayExplosionSound ();
 				explosion3 = (Transform)Instantiate (dieEffectsPrefab, transform.position, transform.rotation);
 				Destroy (explosion3.gameObject, timeOut);
@@ -162,32 +159,31 @@ public class CannonBulletCollision : MonoBehaviour
 				// 0→1→…→8→0. Each "Enemy7" kill uses the next point. Because im is static, the
 				// point reached is kept across scene reloads.
 				if (im == 0) {
-						// temp is assigned but never read afterwards.
-						temp = (Transform)Instantiate (spawnenemy, new Vector3 (-33.98889f, 0.109711f, 52.78797f), Quaternion.Euler (0, 180, 0));
+						Instantiate (spawnenemy, new Vector3 (-33.98889f, 0.109711f, 52.78797f), Quaternion.Euler (0, 180, 0));
 						im = 1;
 				} else if (im == 1) {
-						temp = (Transform)Instantiate (spawnenemy, new Vector3 (-30.11329f, 0.109711f, 31.88365f), Quaternion.Euler (0, 180, 0));
+						Instantiate (spawnenemy, new Vector3 (-30.11329f, 0.109711f, 31.88365f), Quaternion.Euler (0, 180, 0));
 						im = 2;
 				} else if (im == 2) {
-						temp = (Transform)Instantiate (spawnenemy, new Vector3 (-24.21355f, 0.109711f, 26.51906f), Quaternion.Euler (0, 180, 0));
+						Instantiate (spawnenemy, new Vector3 (-24.21355f, 0.109711f, 26.51906f), Quaternion.Euler (0, 180, 0));
 						im = 3;
 				} else if (im == 3) {
-						temp = (Transform)Instantiate (spawnenemy, new Vector3 (-21.58905f, 0.109711f, 13.74686f), Quaternion.Euler (0, 180, 0));
+						Instantiate (spawnenemy, new Vector3 (-21.58905f, 0.109711f, 13.74686f), Quaternion.Euler (0, 180, 0));
 						im = 4;
 				} else if (im == 4) {
-						temp = (Transform)Instantiate (spawnenemy, new Vector3 (-44.86163f, 0.109711f, -4.209948f), Quaternion.Euler (0, 180, 0));
+						Instantiate (spawnenemy, new Vector3 (-44.86163f, 0.109711f, -4.209948f), Quaternion.Euler (0, 180, 0));
 						im = 5;
 				} else if (im == 5) {
-						temp = (Transform)Instantiate (spawnenemy, new Vector3 (-29.10041f, 0.109711f, -5.368042f), Quaternion.Euler (0, 180, 0));
+						Instantiate (spawnenemy, new Vector3 (-29.10041f, 0.109711f, -5.368042f), Quaternion.Euler (0, 180, 0));
 						im = 6;
 				} else if (im == 6) {
-						temp = (Transform)Instantiate (spawnenemy, new Vector3 (-40.18636f, 0.109711f, -16.19049f), Quaternion.Euler (0, 180, 0));
+						Instantiate (spawnenemy, new Vector3 (-40.18636f, 0.109711f, -16.19049f), Quaternion.Euler (0, 180, 0));
 						im = 7;
 				} else if (im == 7) {
-						temp = (Transform)Instantiate (spawnenemy, new Vector3 (-61.31192f, 0.109711f, 13.07423f), Quaternion.Euler (0, 180, 0));
+						Instantiate (spawnenemy, new Vector3 (-61.31192f, 0.109711f, 13.07423f), Quaternion.Euler (0, 180, 0));
 						im = 8;
 				} else if (im == 8) {
-						temp = (Transform)Instantiate (spawnenemy, new Vector3 (-66.92949f, 0.109711f, 7.066243f), Quaternion.Euler (0, 180, 0));
+						Instantiate (spawnenemy, new Vector3 (-66.92949f, 0.109711f, 7.066243f), Quaternion.Euler (0, 180, 0));
 						im = 0;
 				}
 		}
@@ -490,9 +486,7 @@ public class CannonBulletCollision : MonoBehaviour
 		if (other.gameObject.tag == "OilTanker1") {
 				GameControllerScript.xpPoint = GameControllerScript.xpPoint + 3;
 				GameControllerScript.oilTankerDestroyedCount++;
-				// pos1 is computed but not used, and the effects spawn at the shell's position.
-				// Tankers 2, 3, 4 and 5 do the same.
-				Vector3 pos1 = new Vector3 (24.80529f, -0.2718631f, 68.84282f);
+				// The effects spawn at the shell's position, as for tankers 2, 3, 4 and 5.
 				PlayExplosionSound ();
 				Destroy (other.gameObject);
 				explosion3 = (Transform)Instantiate (dieEffectsPrefab, transform.position, Quaternion.Euler (0, 0, 0));
@@ -504,7 +498,6 @@ public class CannonBulletCollision : MonoBehaviour
 		if (other.gameObject.tag == "OilTanker2") {
 				GameControllerScript.xpPoint = GameControllerScript.xpPoint + 3;
 				GameControllerScript.oilTankerDestroyedCount++;
-				Vector3 pos1 = new Vector3 (31.61447f, -2.003779f, 66.17589f);
 				PlayExplosionSound ();
 				Destroy (other.gameObject);
 				explosion3 = (Transform)Instantiate (dieEffectsPrefab, transform.position, transform.rotation);
@@ -516,7 +509,6 @@ public class CannonBulletCollision : MonoBehaviour
 		if (other.gameObject.tag == "OilTanker3") {
 				GameControllerScript.xpPoint = GameControllerScript.xpPoint + 3;
 				GameControllerScript.oilTankerDestroyedCount++;
-				Vector3 pos1 = new Vector3 (-8.50506f, -0.2718631f, 63.74855f);
 				PlayExplosionSound ();
 				Destroy (other.gameObject);
 				explosion3 = (Transform)Instantiate (dieEffectsPrefab, transform.position, transform.rotation);
@@ -529,9 +521,6 @@ public class CannonBulletCollision : MonoBehaviour
 				GameControllerScript.xpPoint = GameControllerScript.xpPoint + 3;
 				GameControllerScript.oilTankerDestroyedCount++;
 				PlayExplosionSound ();
-				// This looks up a tanker by tag before the hit object is destroyed. pos1 is not
-				// used afterwards.
-				Vector3 pos1 = GameObject.FindGameObjectWithTag("OilTanker4").transform.position;
 				Destroy (other.gameObject);
 				explosion3 = (Transform)Instantiate (dieEffectsPrefab, transform.position, Quaternion.Euler (0, 0, 0));
 				Destroy (explosion3.gameObject, timeOut);
@@ -542,7 +531,6 @@ public class CannonBulletCollision : MonoBehaviour
 		if (other.gameObject.tag == "OilTanker5") {
 				GameControllerScript.xpPoint = GameControllerScript.xpPoint + 3;
 				GameControllerScript.oilTankerDestroyedCount++;
-				Vector3 pos1 = new Vector3 (-37.61156f, -0.2718631f, 48.15768f);
 				PlayExplosionSound ();
 				Destroy (other.gameObject);
 				explosion3 = (Transform)Instantiate (dieEffectsPrefab, transform.position, transform.rotation);
@@ -605,14 +593,11 @@ public class CannonBulletCollision : MonoBehaviour
 	/// </summary>
 	public virtual GameObject FindClosestEnemy ()
 	{
-		GameObject[] others = null;
-		
-		others = GameObject.FindGameObjectsWithTag("Camp");
+		GameObject[] others = GameObject.FindGameObjectsWithTag("Camp");
 		
 		GameObject closest = null;
 		var distance = Mathf.Infinity;
-		Vector3 position;
-		position =	self.transform.position;
+		Vector3 position = self.transform.position;
 		foreach (GameObject others1 in others) {
 				Vector3 diff = (others1.transform.position - position);
 				float curDistance = diff.sqrMagnitude;
@@ -627,9 +612,7 @@ public class CannonBulletCollision : MonoBehaviour
 
 	public virtual void  PlayExplosionSound ()
 	{
-			// The "Sound Status" setting is read but never used, so the clip always plays.
-			string ret = PlayerPrefs.GetString("Sound Status");
-
+			// The "Sound Status" setting is not read, so the clip always plays.
 			AudioSource.PlayClipAtPoint (explosionSound, transform.position);
 	}
 	public virtual void  Main ()

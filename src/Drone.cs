@@ -102,7 +102,7 @@ public class Drone : MonoBehaviour
                 || hit.collider.gameObject.tag == "MachineGun7" || hit.collider.gameObject.tag == "MachineGun8"))
             {
                 isTime = true;
-                var go = Instantiate(droneExplosion, hitPosition, transform.rotation);
+                Instantiate(droneExplosion, hitPosition, transform.rotation);
                 hit.transform.gameObject.SetActive(false);
                 // Machine guns and tanks feed separate destroyed counters; the other tagged
                 // targets below are hidden without being counted.
@@ -113,7 +113,7 @@ public class Drone : MonoBehaviour
                 || hit.collider.gameObject.tag == "Enemy9" || hit.collider.gameObject.tag == "Enemy10" || hit.collider.gameObject.tag == "Enemy11" || hit.collider.gameObject.tag == "Enemy12"))
             {
                 isTime = true;
-                var go = Instantiate(droneExplosion, hitPosition, transform.rotation);
+                Instantiate(droneExplosion, hitPosition, transform.rotation);
                 hit.transform.gameObject.SetActive(false);
                 GameControllerScript.tankDestroyedCount++;
             }
@@ -124,7 +124,7 @@ public class Drone : MonoBehaviour
                 || hit.collider.gameObject.tag == "OilTanker10" || hit.collider.gameObject.tag == "OilTanker11" || hit.collider.gameObject.tag == "OilTanker12"))
             {
                 isTime = true;
-                var go = Instantiate(droneExplosion, hitPosition, transform.rotation);
+                Instantiate(droneExplosion, hitPosition, transform.rotation);
                 hit.transform.gameObject.SetActive(false);
             }
             else

@@ -147,7 +147,6 @@ public class EnemyScript : MonoBehaviour
             return;
         }
 
-        string ssSounds = PlayerPrefs.GetString("Sound Status");
         if (PlayerPrefs.GetString("SoundOn") == "True")
             AudioSource.PlayClipAtPoint(this.bulletSound, this.transform.position);
         Rigidbody rigidbodys = (Rigidbody)Instantiate(this.bullet, this.enemyTurretPosition.position, this.enemyTurretPosition.rotation);

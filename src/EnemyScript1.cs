@@ -109,9 +109,6 @@ public class EnemyScript1 : MonoBehaviour
         }
         else
         {
-            string ssSounds = PlayerPrefs.GetString("Sound Status");
-
-
             // Requires an AudioSource on this object; the sound setting is not consulted here.
             this.audio.PlayOneShot(this.bulletSound, 2);
             nextFire = Time.time + fireRate;
@@ -123,7 +120,6 @@ public class EnemyScript1 : MonoBehaviour
 
     void PlayExplosionSound()
     {
-        string ssSounds = PlayerPrefs.GetString("Sound Status");
         AudioSource.PlayClipAtPoint(this.explosionSound, this.transform.position);
     }
 }

@@ -131,17 +131,14 @@ public class GameControllerScript : MonoBehaviour
 	
 	public virtual void GetPreferencesData ()
 	{
-        int prevxp = PlayerPrefs.GetInt("XPPoint");
-
-        int defaultXP = PlayerPrefs.GetInt("XPPoint");
+        int storedXP = PlayerPrefs.GetInt("XPPoint");
         // The XP from this level is added to the stored total. For example, a stored 120 plus an
         // xpPoint of 30 gives 150, which also becomes xpEarn.
-        int tempxp = defaultXP + xpPoint;
-        PlayerPrefs.SetInt("XPPoint", tempxp);
-        tempxp = PlayerPrefs.GetInt("XPPoint");
+        int totalXP = storedXP + xpPoint;
+        PlayerPrefs.SetInt("XPPoint", totalXP);
 
 		isGameOver = false;
-        xpEarn = tempxp;
+        xpEarn = totalXP;
         PlayerPrefs.Save();
 	}
 	

@@ -25,7 +25,6 @@ public class MenuControl : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool levelMenuShown = true;
         // Both checks read the same Escape press. This one runs first and only when LevelMenu is
         // false, so a single press either toggles the quit dialog or closes the level menu, never
         // both. Swapping the two checks would let one press do both.
@@ -33,7 +32,7 @@ public class MenuControl : UnityEngine.MonoBehaviour
         {
             QuitGame = !QuitGame;
         }
-        if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape) && LevelMenu == levelMenuShown)
+        if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape) && LevelMenu)
         {
             LevelMenu = false;
         }

@@ -5,9 +5,8 @@ public class MuteEnemyTanksAudio : MonoBehaviour {
 
 	// Use this for initialization
 	public void Start () {
-		var x = true;
         if (!MenuScript.isQuit)	audio.volume = 0.08f;
-        else if (MenuScript.isQuit == x) audio.volume = 0;
+        else if (MenuScript.isQuit) audio.volume = 0;
         
 	}
 	

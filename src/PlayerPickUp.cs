@@ -6,9 +6,7 @@ public class PlayerPickUp : MonoBehaviour {
     public virtual void OnTriggerEnter(Collider other) {
         print(other.name);
         if (other.gameObject.tag == "OilDrum") {
-            // Adding 100 - maxFuel sets maxFuel to 100 whatever its value was, e.g. 35 gains 65.
-            float reminder = 100 - fpsturret.maxFuel;
-            fpsturret.maxFuel += reminder;
+            fpsturret.maxFuel = 100;
             Destroy(other.gameObject);
         }
         if (other.gameObject.tag == "AmmoPickup") {
@@ -17,8 +15,7 @@ public class PlayerPickUp : MonoBehaviour {
         }
         if (other.gameObject.tag == "PowerPickup") {
             // Health goes to 100 in the same way; cannonRocket instead grows by 10 with no cap.
-            int reminder = 100 - GameControllerScript.maxHealth;
-            GameControllerScript.maxHealth += reminder;
+            GameControllerScript.maxHealth = 100;
             Destroy(other.gameObject);
 	    }
 	    // Colliders tagged "Fench" turn solid; every other collider entered becomes a trigger.

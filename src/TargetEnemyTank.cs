@@ -31,8 +31,7 @@ public class TargetEnemyTank : MonoBehaviour
 
     void Update()
     {
-        bool i=true;
-        if (EnemyBulletCollision.isfriend2destroyed == i && EnemyBulletCollision.isfriend1destroyed == i)
+        if (EnemyBulletCollision.isfriend2destroyed && EnemyBulletCollision.isfriend1destroyed)
         {
             navTarget = GameObject.Find("Player Tank");
         }
@@ -68,7 +67,6 @@ public class TargetEnemyTank : MonoBehaviour
 
     public GameObject nearest()
     {
-        bool i=true;
         if (!EnemyBulletCollision.isfriend1destroyed)
         {
             distance = Vector3.Distance(this.transform.position, GameObject.Find("friend1").transform.position);
@@ -96,7 +94,7 @@ public class TargetEnemyTank : MonoBehaviour
 
         // Otherwise friend2 when only it survives; every other case picks friend1 before the check
         // below.
-        else if (EnemyBulletCollision.isfriend1destroyed == i && !EnemyBulletCollision.isfriend2destroyed)
+        else if (EnemyBulletCollision.isfriend1destroyed && !EnemyBulletCollision.isfriend2destroyed)
         {
             closese = GameObject.Find("friend2");
         }
@@ -106,11 +104,11 @@ public class TargetEnemyTank : MonoBehaviour
         }
 
         // With both friends gone the player tank becomes the target.
-        if (EnemyBulletCollision.isfriend2destroyed == i && EnemyBulletCollision.isfriend1destroyed == i)
+        if (EnemyBulletCollision.isfriend2destroyed && EnemyBulletCollision.isfriend1destroyed)
         {
             closese = GameObject.Find("Player Tank");
         }
-        if (EnemyBulletCollision.isfriend2destroyed == i && EnemyBulletCollision.isfriend1destroyed == i && EnemyBulletCollision.isPlayerDestroyed == i)
+        if (EnemyBulletCollision.isfriend2destroyed && EnemyBulletCollision.isfriend1destroyed && EnemyBulletCollision.isPlayerDestroyed)
         {
             print("all are destroyed");
         }

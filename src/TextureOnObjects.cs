@@ -23,7 +23,6 @@ screenPos = Camera.main.WorldToScreenPoint(target.position);
 
 }else {
 
-Rect r1 = new Rect(screenPos.x - tex.width/2, screenPos.y - tex.height/2, tex.width, tex.height);
         GUI.DrawTexture(r, tex);
 
 }

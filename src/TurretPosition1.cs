@@ -47,9 +47,8 @@ public class TurretPosition1 : MonoBehaviour {
     }
 
 	public virtual void OnGUI () {
- 		var myGUISkin = guiSkin;
 		// The count label's font follows the height: 900 px gives 20.
-		myGUISkin.customStyles[1].fontSize = Screen.height / 45;
+		guiSkin.customStyles[1].fontSize = Screen.height / 45;
           if (GameControllerScript.isPause || EnemyBulletCollision.isPlayerDestroyed || GameControllerScript.gameOver) {
             return;
         }
@@ -83,7 +82,7 @@ public class TurretPosition1 : MonoBehaviour {
 			GUI.DrawTexture(new Rect(SW - SH * 0.237f, SH * 0.7f, SH * 0.216f, SH * 0.216f), texFire);
 			}
 		}
-		GUI.Label(new Rect(SW-SH*0.1f, SH*0.85f, SH*0.1f, SH*0.1f),string.Empty + GameControllerScript.cannonRocket, myGUISkin.customStyles[1]);
+		GUI.Label(new Rect(SW-SH*0.1f, SH*0.85f, SH*0.1f, SH*0.1f),string.Empty + GameControllerScript.cannonRocket, guiSkin.customStyles[1]);
 	}
 		
 		

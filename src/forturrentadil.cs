@@ -20,11 +20,9 @@ public void Start () {
 public void Update () {
 
 target = closest;
-    GameObject[] targets =null ;
-    targets= GameObject.FindGameObjectsWithTag("Enemy3");
+    GameObject[] targets = GameObject.FindGameObjectsWithTag("Enemy3");
       
         float distanace = Mathf.Infinity;
-        Vector3 position = transform.position;
         // Compares squared distances, which ranks targets the same way without a square root.
         foreach(GameObject go in targets){
             Vector3 diff = (go.transform.position - transform.position);
@@ -55,10 +53,7 @@ f.enabled = true;
    
    
     
-GameObject direction = target;
-
-
-Vector3 targetAngle = direction.transform.position - transform.position;
+Vector3 targetAngle = target.transform.position - transform.position;
 
  angel = Vector3.Angle(transform.forward , targetAngle);
 
