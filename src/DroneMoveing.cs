@@ -15,9 +15,6 @@ public class DroneMoveing : MonoBehaviour
     public bool isDrop;
     private Texture dropDoneBtn;
     public GUISkin guiSkin;
-    public DroneMoveing()
-    {
-    }
 
     void Start()
     {

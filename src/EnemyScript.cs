@@ -48,10 +48,6 @@ public class EnemyScript : MonoBehaviour
         hp = 4;
     }
 
-    static EnemyScript()
-    {
-    }
-
     void Start()
     {
         navTarget = nearest();
@@ -151,7 +147,7 @@ public class EnemyScript : MonoBehaviour
             AudioSource.PlayClipAtPoint(this.bulletSound, this.transform.position);
         Rigidbody rigidbodys = (Rigidbody)Instantiate(this.bullet, this.enemyTurretPosition.position, this.enemyTurretPosition.rotation);
         // The force is applied along the tank's forward, not the muzzle's rotation.
-        rigidbodys.rigidbody.AddForce(this.transform.forward * 30000);
+        rigidbodys.AddForce(this.transform.forward * 30000);
         Destroy(rigidbodys.gameObject, 1);
         this.nextFire = Time.time + this.fireRate;
     }

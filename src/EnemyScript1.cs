@@ -32,10 +32,6 @@ public class EnemyScript1 : MonoBehaviour
         this.i = true;
     }
 
-    static EnemyScript1()
-    {
-    }
-
     void Start()
     {
         EnemyScript1.activation = true;

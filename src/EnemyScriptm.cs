@@ -111,7 +111,7 @@ public class EnemyScriptm : MonoBehaviour
         // LookAt turns the bullet toward the target, but the force below still uses the tank's
         // forward.
         rigidbodys.transform.LookAt(navTarget.transform);
-        rigidbodys.rigidbody.AddForce(this.transform.forward * 30000);
+        rigidbodys.AddForce(this.transform.forward * 30000);
         Destroy(rigidbodys.gameObject, 1);
         this.nextFire = Time.time + this.fireRate;
     }

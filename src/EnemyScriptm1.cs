@@ -104,7 +104,7 @@ public class EnemyScriptm1 : MonoBehaviour
             AudioSource.PlayClipAtPoint(this.bulletSound, this.transform.position);
         Rigidbody rigidbodys = (Rigidbody)Instantiate(this.bullet, this.enemyTurretPosition.position, this.enemyTurretPosition.rotation);
         rigidbodys.transform.LookAt(navTarget.transform);
-        rigidbodys.rigidbody.AddForce(this.transform.forward * 30000);
+        rigidbodys.AddForce(this.transform.forward * 30000);
         Destroy(rigidbodys.gameObject, 1);
         this.nextFire = Time.time + this.fireRate;
     }

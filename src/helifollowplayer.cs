@@ -78,7 +78,7 @@ public class helifollowplayer : MonoBehaviour
 			
 			// Force is along the helicopter's negative forward axis, not the LookAt direction set
 			// above.
-			clone.GetComponent<Rigidbody>().AddForce(transform.forward * -30000);
+			clone.AddForce(transform.forward * -30000);
 			Destroy(clone.gameObject, 1);
 			nextFire = (Time.time + fireRate);
 		}				
