@@ -56,7 +56,7 @@ public class CannonBulletCollision : MonoBehaviour
 	public float x = -33.98889f;
 	public float y = 52.78797f;
 	[NonSerialized]
-	static public int im = 0;
+	static public int enemy7SpawnPoint = 0;
 
     [NonSerialized]
 	static public int gb1hitcount = 2;
@@ -155,36 +155,36 @@ public class CannonBulletCollision : MonoBehaviour
 				Destroy (explosion3.gameObject, timeOut);
 				Destroy (gameObject);
 				Destroy (other.gameObject);
-				// im is static, so all shells share one spawn rotation through 9 fixed points:
-				// 0→1→…→8→0. Each "Enemy7" kill uses the next point. Because im is static, the
-				// point reached is kept across scene reloads.
-				if (im == 0) {
+				// enemy7SpawnPoint is static, so all shells share one spawn rotation through 9 fixed
+				// points: 0→1→…→8→0. Each "Enemy7" kill uses the next point. Because it is static,
+				// the point reached is kept across scene reloads.
+				if (enemy7SpawnPoint == 0) {
 						Instantiate (spawnenemy, new Vector3 (-33.98889f, 0.109711f, 52.78797f), Quaternion.Euler (0, 180, 0));
-						im = 1;
-				} else if (im == 1) {
+						enemy7SpawnPoint = 1;
+				} else if (enemy7SpawnPoint == 1) {
 						Instantiate (spawnenemy, new Vector3 (-30.11329f, 0.109711f, 31.88365f), Quaternion.Euler (0, 180, 0));
-						im = 2;
-				} else if (im == 2) {
+						enemy7SpawnPoint = 2;
+				} else if (enemy7SpawnPoint == 2) {
 						Instantiate (spawnenemy, new Vector3 (-24.21355f, 0.109711f, 26.51906f), Quaternion.Euler (0, 180, 0));
-						im = 3;
-				} else if (im == 3) {
+						enemy7SpawnPoint = 3;
+				} else if (enemy7SpawnPoint == 3) {
 						Instantiate (spawnenemy, new Vector3 (-21.58905f, 0.109711f, 13.74686f), Quaternion.Euler (0, 180, 0));
-						im = 4;
-				} else if (im == 4) {
+						enemy7SpawnPoint = 4;
+				} else if (enemy7SpawnPoint == 4) {
 						Instantiate (spawnenemy, new Vector3 (-44.86163f, 0.109711f, -4.209948f), Quaternion.Euler (0, 180, 0));
-						im = 5;
-				} else if (im == 5) {
+						enemy7SpawnPoint = 5;
+				} else if (enemy7SpawnPoint == 5) {
 						Instantiate (spawnenemy, new Vector3 (-29.10041f, 0.109711f, -5.368042f), Quaternion.Euler (0, 180, 0));
-						im = 6;
-				} else if (im == 6) {
+						enemy7SpawnPoint = 6;
+				} else if (enemy7SpawnPoint == 6) {
 						Instantiate (spawnenemy, new Vector3 (-40.18636f, 0.109711f, -16.19049f), Quaternion.Euler (0, 180, 0));
-						im = 7;
-				} else if (im == 7) {
+						enemy7SpawnPoint = 7;
+				} else if (enemy7SpawnPoint == 7) {
 						Instantiate (spawnenemy, new Vector3 (-61.31192f, 0.109711f, 13.07423f), Quaternion.Euler (0, 180, 0));
-						im = 8;
-				} else if (im == 8) {
+						enemy7SpawnPoint = 8;
+				} else if (enemy7SpawnPoint == 8) {
 						Instantiate (spawnenemy, new Vector3 (-66.92949f, 0.109711f, 7.066243f), Quaternion.Euler (0, 180, 0));
-						im = 0;
+						enemy7SpawnPoint = 0;
 				}
 		}
 
@@ -598,11 +598,11 @@ public class CannonBulletCollision : MonoBehaviour
 		GameObject closest = null;
 		var distance = Mathf.Infinity;
 		Vector3 position = self.transform.position;
-		foreach (GameObject others1 in others) {
-				Vector3 diff = (others1.transform.position - position);
+		foreach (GameObject camp in others) {
+				Vector3 diff = (camp.transform.position - position);
 				float curDistance = diff.sqrMagnitude;
 				if (curDistance < distance) {
-						closest = others1;
+						closest = camp;
 						distance = curDistance;
 				}
 		}

@@ -145,10 +145,10 @@ public class EnemyScript : MonoBehaviour
 
         if (PlayerPrefs.GetString("SoundOn") == "True")
             AudioSource.PlayClipAtPoint(this.bulletSound, this.transform.position);
-        Rigidbody rigidbodys = (Rigidbody)Instantiate(this.bullet, this.enemyTurretPosition.position, this.enemyTurretPosition.rotation);
+        Rigidbody bulletClone = (Rigidbody)Instantiate(this.bullet, this.enemyTurretPosition.position, this.enemyTurretPosition.rotation);
         // The force is applied along the tank's forward, not the muzzle's rotation.
-        rigidbodys.AddForce(this.transform.forward * 30000);
-        Destroy(rigidbodys.gameObject, 1);
+        bulletClone.AddForce(this.transform.forward * 30000);
+        Destroy(bulletClone.gameObject, 1);
         this.nextFire = Time.time + this.fireRate;
     }
 

@@ -45,8 +45,8 @@ public class EnemyScript1 : MonoBehaviour
         if (collider.gameObject.name == "Bullet_AP" || collider.gameObject.name == "Bullet_HE")
         {
             GameControllerScript.enemyhitbyplayer++;
-            Transform x = (Transform)Instantiate(this.smallExplosion, this.transform.position, this.transform.rotation);
-            Destroy(x.gameObject, 3f);
+            Transform explosion = (Transform)Instantiate(this.smallExplosion, this.transform.position, this.transform.rotation);
+            Destroy(explosion.gameObject, 3f);
             // The short delay lets the explosion spawn before this object is removed.
             Destroy(this.gameObject, 0.1F);
         }
@@ -57,16 +57,16 @@ public class EnemyScript1 : MonoBehaviour
     {
         // With no target the distances stay 0, which passes both range checks, so the turret still
         // fires.
-        int distance2 = 0;
+        int distance = 0;
         if (TargetEnemyTank.navTarget)
-            distance2 = (int)Vector3.Distance(TargetEnemyTank.navTarget.transform.position, this.transform.position);
+            distance = (int)Vector3.Distance(TargetEnemyTank.navTarget.transform.position, this.transform.position);
 
-        int targetDis3 = 0;
+        int heightGap = 0;
         if (TargetEnemyTank.navTarget)
-            targetDis3 = (int)Mathf.Abs(TargetEnemyTank.navTarget.transform.position.y - this.transform.position.y);
+            heightGap = (int)Mathf.Abs(TargetEnemyTank.navTarget.transform.position.y - this.transform.position.y);
 
         // Firing needs the target within 45 units and less than 4 units apart in height.
-        if (!GameControllerScript.isPause && distance2 < 45 && targetDis3 < 4)
+        if (!GameControllerScript.isPause && distance < 45 && heightGap < 4)
             EnemyScript1.activation = true;
 
         else
@@ -108,9 +108,9 @@ public class EnemyScript1 : MonoBehaviour
             // Requires an AudioSource on this object; the sound setting is not consulted here.
             this.audio.PlayOneShot(this.bulletSound, 2);
             nextFire = Time.time + fireRate;
-            Transform bulletss = (Transform)Instantiate(this.bullet, this.enemyTurretPosition.position, this.enemyTurretPosition.rotation);
-            bulletss.rigidbody.AddForce(this.transform.forward * 100000);
-            Destroy(bulletss.gameObject, 0.9F);
+            Transform bulletClone = (Transform)Instantiate(this.bullet, this.enemyTurretPosition.position, this.enemyTurretPosition.rotation);
+            bulletClone.rigidbody.AddForce(this.transform.forward * 100000);
+            Destroy(bulletClone.gameObject, 0.9F);
         }
     }
 

@@ -98,14 +98,14 @@ public class EnemyScriptm1 : MonoBehaviour
             return;
         }
 
-        string ssSounds = PlayerPrefs.GetString("Sound Status");
+        string soundSetting = PlayerPrefs.GetString("Sound Status");
         // Sound plays when the setting is "False" or unset.
-        if (ssSounds == "False" || ssSounds == string.Empty)
+        if (soundSetting == "False" || soundSetting == string.Empty)
             AudioSource.PlayClipAtPoint(this.bulletSound, this.transform.position);
-        Rigidbody rigidbodys = (Rigidbody)Instantiate(this.bullet, this.enemyTurretPosition.position, this.enemyTurretPosition.rotation);
-        rigidbodys.transform.LookAt(navTarget.transform);
-        rigidbodys.AddForce(this.transform.forward * 30000);
-        Destroy(rigidbodys.gameObject, 1);
+        Rigidbody bulletClone = (Rigidbody)Instantiate(this.bullet, this.enemyTurretPosition.position, this.enemyTurretPosition.rotation);
+        bulletClone.transform.LookAt(navTarget.transform);
+        bulletClone.AddForce(this.transform.forward * 30000);
+        Destroy(bulletClone.gameObject, 1);
         this.nextFire = Time.time + this.fireRate;
     }
 }

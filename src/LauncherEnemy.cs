@@ -8,7 +8,7 @@ public class LauncherEnemy : MonoBehaviour
 	public AnimationClip dieAnim;
 	private GameObject rocket;
 	private GameObject rocketObject;
-	private GameObject prefebRL;
+	private GameObject rocketCopy;
 	public GameObject rocketPostion;
 	public Transform lookAtTarget;	 
 	public Transform model;
@@ -80,9 +80,9 @@ public class LauncherEnemy : MonoBehaviour
 
 	public virtual void  Anim()
 	{
-	Component[] tanksComponents = GameObject.Find("Launcher_enemy").GetComponentsInChildren(typeof(Transform));
+	Component[] launcherParts = GameObject.Find("Launcher_enemy").GetComponentsInChildren(typeof(Transform));
 		
-	foreach(Transform t in tanksComponents)
+	foreach(Transform t in launcherParts)
 	{
 		if (t.gameObject.name == "Rocket")
 		{
@@ -110,16 +110,16 @@ public class LauncherEnemy : MonoBehaviour
 		 
 		 	// The scene rocket is copied at rocketPostion each time; the child itself stays as the
 		 	// template.
-		 	prefebRL = (GameObject)Instantiate(rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
+		 	rocketCopy = (GameObject)Instantiate(rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
 		 		
- 				if(prefebRL.rigidbody)
+ 				if(rocketCopy.rigidbody)
     				{
  					// Random.Range with int arguments returns 300 to 309, so the upward push
  					// varies a little per shot.
- 					float h = Random.Range(300,310);        
+ 					float lift = Random.Range(300,310);        
  					// The force vector is in the launcher's local space; z 2500 sends the copy
  					// forward along the way the launcher faces.
- 					prefebRL.rigidbody.AddForce(transform.TransformDirection(new Vector3(8,h, 2500)));
+ 					rocketCopy.rigidbody.AddForce(transform.TransformDirection(new Vector3(8,lift, 2500)));
 					
               		model.animation[attackAnim.name].layer = 2;
 					model.animation.Play(attackAnim.name);		
@@ -146,7 +146,7 @@ public class LauncherEnemy : MonoBehaviour
         		}
         		else
         		{
-        		Destroy(prefebRL.gameObject);
+        		Destroy(rocketCopy.gameObject);
         		}
  			}
 		}

@@ -67,8 +67,8 @@ public class MachineGunScript : MonoBehaviour
                 if (!this.audio.isPlaying)
                 {
                     this.audio.clip = this.machineGunSound;
-                    string ssSounds = PlayerPrefs.GetString("Sound Status");
-                    if (ssSounds == "False" || ssSounds == string.Empty)
+                    string soundSetting = PlayerPrefs.GetString("Sound Status");
+                    if (soundSetting == "False" || soundSetting == string.Empty)
                         this.audio.Play();
                     this.isMachineFire = true;
                 }
@@ -88,8 +88,8 @@ public class MachineGunScript : MonoBehaviour
                     float step = this.speed * Time.deltaTime;
                     // The gun turns toward the negated direction because its barrel faces its
                     // local -Z; bullets are fired along -Z too.
-                    Vector3 newDir1 = Vector3.RotateTowards(transform.forward, -targetDir, step, 0);
-                    this.transform.rotation = Quaternion.LookRotation(newDir1);
+                    Vector3 newDir = Vector3.RotateTowards(transform.forward, -targetDir, step, 0);
+                    this.transform.rotation = Quaternion.LookRotation(newDir);
                     this.Invoke("FireBullet", 0);
                 }
             }
@@ -107,11 +107,11 @@ public class MachineGunScript : MonoBehaviour
         }
 
         this.isMachineFire = true;
-        GameObject bulletss = (GameObject)Instantiate(this.bullet, this.bulletPosition.position, this.bulletRotation.rotation);
-        bulletss.rigidbody.velocity = transform.TransformDirection(new Vector3(0f, 0f, -this.bulletSpeed));
+        GameObject bulletClone = (GameObject)Instantiate(this.bullet, this.bulletPosition.position, this.bulletRotation.rotation);
+        bulletClone.rigidbody.velocity = transform.TransformDirection(new Vector3(0f, 0f, -this.bulletSpeed));
         // Prevents a new bullet from colliding with the gun that fired it.
-        Physics.IgnoreCollision(bulletss.collider, this.collider);
-        Destroy(bulletss.gameObject, 0.5f);
+        Physics.IgnoreCollision(bulletClone.collider, this.collider);
+        Destroy(bulletClone.gameObject, 0.5f);
         // fireRate 0.2 allows at most five shots per second.
         this.nextFire = Time.time + this.fireRate;
     }

@@ -48,17 +48,17 @@ public class TargetEnemyTank : MonoBehaviour
         if (!GameControllerScript.isPause && navTarget)
         {
 
-            int distance2 = (int)Vector3.Distance(navTarget.transform.position, this.transform.position);
-            if (!EnemyBulletCollision.isPlayerDestroyed && distance2 < 45)
+            int targetDistance = (int)Vector3.Distance(navTarget.transform.position, this.transform.position);
+            if (!EnemyBulletCollision.isPlayerDestroyed && targetDistance < 45)
             {
 
-                Vector3 targetDir1 = navTarget.transform.position - this.transform.position;
+                Vector3 targetDir = navTarget.transform.position - this.transform.position;
 
-                float step1 = this.speed * Time.deltaTime;
+                float step = this.speed * Time.deltaTime;
 
-                Vector3 newDirs = Vector3.RotateTowards(transform.forward, targetDir1, step1, 0);
+                Vector3 newDir = Vector3.RotateTowards(transform.forward, targetDir, step, 0);
                 // The small downward offset tilts the aim slightly below the target.
-                this.transform.rotation = Quaternion.LookRotation(newDirs + new Vector3(0, -0.005f, 0f));
+                this.transform.rotation = Quaternion.LookRotation(newDir + new Vector3(0, -0.005f, 0f));
 
             }
 

@@ -8,7 +8,7 @@ public GameObject refernce;
  public static GameObject target;
  public float angel;
  public EnemyScript1 obj;
- public static GameObject i;
+ public static GameObject targetChild;
 public static string b;
 public Transform d;
 
@@ -22,19 +22,19 @@ public void Update () {
 target = closest;
     GameObject[] targets = GameObject.FindGameObjectsWithTag("Enemy3");
       
-        float distanace = Mathf.Infinity;
+        float distance = Mathf.Infinity;
         // Compares squared distances, which ranks targets the same way without a square root.
         foreach(GameObject go in targets){
             Vector3 diff = (go.transform.position - transform.position);
             float curdistance = diff.sqrMagnitude;
-            if(curdistance<distanace){
+            if(curdistance<distance){
                 closest = go;
-                distanace = curdistance;
+                distance = curdistance;
             
             }
             target = closest;     
              // Every enemy must have a child, or GetChild(0) throws.
-             i= (target.transform.GetChild(0).gameObject);
+             targetChild= (target.transform.GetChild(0).gameObject);
         }
         
        
@@ -43,9 +43,9 @@ target = closest;
 
  // With no tagged enemy, target keeps the previous closest, and stays null before any enemy has
  // been found.
- TextureOnObjects f = (TextureOnObjects)target.GetComponent(typeof(TextureOnObjects));
+ TextureOnObjects marker = (TextureOnObjects)target.GetComponent(typeof(TextureOnObjects));
  
-f.enabled = true;
+marker.enabled = true;
 
 
 
@@ -74,9 +74,9 @@ float speed = 1.5f * Time.deltaTime;
         }else {
         
         // Outside that view angle the turret turns back toward the reference object.
-        Vector3 dirTurrentCameraCor= refernce.transform.position - transform.position;
+        Vector3 referenceDir= refernce.transform.position - transform.position;
         
-        Vector3 newDirectionCamera = Vector3.RotateTowards(transform.forward, dirTurrentCameraCor, 1.5f * Time.deltaTime, 0.0f);
+        Vector3 newDirectionCamera = Vector3.RotateTowards(transform.forward, referenceDir, 1.5f * Time.deltaTime, 0.0f);
        
        Debug.DrawRay(transform.position, newDirectionCamera, Color.red);
         // Calculate a rotation a step closer to the target and applies rotation to this object

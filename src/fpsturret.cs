@@ -90,8 +90,8 @@ if(maxFuel<=0 && Time.time > gameOverTime && EnemyBulletCollision.isPlayerDestro
    
 Vector3 blastpos = GameObject.Find("Player Tank").transform.position;
    Destroy(GameObject.Find("Player Tank"));
-		GameObject blasto = (GameObject)Instantiate(explosion,blastpos,Quaternion.Euler(0, 0, 0));
-		Destroy(blasto.gameObject,2);
+		GameObject blast = (GameObject)Instantiate(explosion,blastpos,Quaternion.Euler(0, 0, 0));
+		Destroy(blast.gameObject,2);
 		EnemyBulletCollision.isPlayerDestroyed=true;
 		OnEndGame();
   }

@@ -103,7 +103,7 @@ public class CombatTests
         Assert.Contains(Host.Objects, g => g.name == "Enemy3(Clone)" && g.transform.position.x == 20);
 
         Play.Shoot(Play.PlayerShell, "Enemy7", new Vector3(0, 0, -3));
-        Assert.Equal(1, CannonBulletCollision.im);
+        Assert.Equal(1, CannonBulletCollision.enemy7SpawnPoint);
         Assert.Contains(Host.Objects, g => g.name == "Enemy7(Clone)" && System.Math.Abs(g.transform.position.z - 52.79f) < 1);
     }
 
