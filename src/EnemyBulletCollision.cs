@@ -40,8 +40,8 @@ public class EnemyBulletCollision : MonoBehaviour
 		if (other.gameObject.tag == "Player")
 		{
 			GameControllerScript.isHealthFall = true;
-			GameControllerScript.maxHealth -= 10;
-			if (GameControllerScript.maxHealth <= 0)
+			GameControllerScript.playerHealth -= 10;
+			if (GameControllerScript.playerHealth <= 0)
 			{
 				isPlayerDestroyed = true;
 				DestroyWithEffect(other.gameObject);

@@ -5,7 +5,7 @@ using System.Collections;
 public class GameControllerScript : MonoBehaviour
 {	
 	public bool isDeathAds = true;
-	static public int maxHealth = 100, tankDestroyedCount, machineGunDestroyedCount, oilTankerDestroyedCount, cannonGunDestroyedCount, xpPoint, xpEarn, gamelevel, cannonRocket = 5000;
+	static public int playerHealth = 100, tankDestroyedCount, machineGunDestroyedCount, oilTankerDestroyedCount, cannonGunDestroyedCount, xpPoint, xpEarn, gamelevel, cannonRocket = 5000;
 	static public bool isHealthFall, isRocketLanucherDestroyed, isgameLevelTwo, isPause, gameOver;
  	private bool isGameOver = true;
 
@@ -76,7 +76,7 @@ public class GameControllerScript : MonoBehaviour
         isRocketLanucherDestroyed = false;
         isgameLevelTwo = false;
         isPause = false;
-        maxHealth = 100;
+        playerHealth = 100;
         tankDestroyedCount = 0;
         machineGunDestroyedCount = 0;
         cannonRocket = 5000;
@@ -93,7 +93,7 @@ public class GameControllerScript : MonoBehaviour
 	public virtual void Update ()
 	{
 		// Pausing is only allowed while health is above zero.
-		if(Input.GetKeyDown(KeyCode.Escape) && maxHealth>0)
+		if(Input.GetKeyDown(KeyCode.Escape) && playerHealth>0)
 			isPause = !isPause;
 		
 		// If neither joystick is active, both cameras keep their current state.

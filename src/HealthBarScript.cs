@@ -72,7 +72,7 @@ public class HealthBarScript : MonoBehaviour
           barWidthNow = (currentHealth / 100) * (Screen.height / 2.2f);
       else
       {
-          currentHealth = GameControllerScript.maxHealth;
+          currentHealth = GameControllerScript.playerHealth;
           barWidthNow = (currentHealth / 100) * (Screen.height / 2.2f);
 
       }

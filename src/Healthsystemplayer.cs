@@ -34,7 +34,7 @@ public class Healthsystemplayer : MonoBehaviour {
 			col.a = 1;
             GUI.color = col;
 			// GUI y runs downward from the top, so flip the screen y.
-			GUI.HorizontalScrollbar (new Rect(vec3.x+Screen.width*0.135f, Screen.height - vec3.y,Screen.width*0.125f,0),0,GameControllerScript.maxHealth,0,100);
+			GUI.HorizontalScrollbar (new Rect(vec3.x+Screen.width*0.135f, Screen.height - vec3.y,Screen.width*0.125f,0),0,GameControllerScript.playerHealth,0,100);
             }
         }
             

@@ -26,7 +26,7 @@ public class MachineGunBulletCollision : MonoBehaviour
 			{
 				countBulletCollision=0;
 				
-				GameControllerScript.maxHealth-=2;
+				GameControllerScript.playerHealth-=2;
 				Destroy(this.gameObject);
 			}
 			else
@@ -38,7 +38,7 @@ public class MachineGunBulletCollision : MonoBehaviour
 			
 			// Destroy takes effect at frame end, so the bullet's position is still valid here for
 			// the explosion.
-			if(GameControllerScript.maxHealth<=0)
+			if(GameControllerScript.playerHealth<=0)
 			{
 				EnemyBulletCollision.isPlayerDestroyed = true;
 				Destroy(other.gameObject);//Destroy player tank

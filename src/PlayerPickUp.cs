@@ -6,7 +6,7 @@ public class PlayerPickUp : MonoBehaviour {
     public virtual void OnTriggerEnter(Collider other) {
         print(other.name);
         if (other.gameObject.tag == "OilDrum") {
-            fpsturret.maxFuel = 100;
+            fpsturret.fuel = 100;
             Destroy(other.gameObject);
         }
         if (other.gameObject.tag == "AmmoPickup") {
@@ -15,7 +15,7 @@ public class PlayerPickUp : MonoBehaviour {
         }
         if (other.gameObject.tag == "PowerPickup") {
             // Health goes to 100 in the same way; cannonRocket instead grows by 10 with no cap.
-            GameControllerScript.maxHealth = 100;
+            GameControllerScript.playerHealth = 100;
             Destroy(other.gameObject);
 	    }
 	    // Colliders tagged "Fench" turn solid; every other collider entered becomes a trigger.

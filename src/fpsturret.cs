@@ -12,7 +12,7 @@ public GameObject smokeR;
 public GameObject explosion;
 public float rotateSpeed = 45.0f;
 public float speed = 5.0f;
-public static float maxFuel = 100.0f;
+public static float fuel = 100.0f;
 private int gameOverTime = 0;
 public static bool isFuelStart = false;
 private
@@ -29,7 +29,7 @@ public void Start (){
     smokeL.particleEmitter.emit = false;
     smokeR.particleEmitter.emit = false;
     // Static fields outlive scene reloads, so fuel is reset to full on each start.
-    maxFuel = 100;
+    fuel = 100;
 }
 public void  OnEndGame  (){
 	
@@ -50,7 +50,7 @@ if(GameControllerScript.isPause==false)
 	OnEndGame();
 return; 
 }
-if(GameControllerScript.isPause==false && maxFuel>0)
+if(GameControllerScript.isPause==false && fuel>0)
 {
    // Outside the Windows editor the touch stick turns the turret; in the editor the horizontal
    // axis does.
@@ -63,7 +63,7 @@ if(GameControllerScript.isPause==false && maxFuel>0)
 		// Fuel drops a fixed 0.01 per frame with any stick input, so 100 fuel lasts 10,000 such
 		// frames.
 		if(move !=0)
-			 maxFuel-=0.01f;			
+			 fuel-=0.01f;			
 
 	float turn = turnSpeed * moveTouchPad.position.x * Time.deltaTime;
 	GameObject.Find("TankTurret").transform.Rotate(0, turn*0.3f, 0);
@@ -79,13 +79,13 @@ if(GameControllerScript.isPause==false && maxFuel>0)
 	}
 }
 // Below 2 fuel, the blast time is set once, five seconds ahead and truncated to whole seconds.
-if(maxFuel<2 && isFuelEnd==false)
+if(fuel<2 && isFuelEnd==false)
    {
    gameOverTime =(int)(Time.time+5);
    isFuelEnd = true;
    }
 // The blast needs empty fuel, a passed deadline and a living player, so it fires once.
-if(maxFuel<=0 && Time.time > gameOverTime && EnemyBulletCollision.isPlayerDestroyed ==false)
+if(fuel<=0 && Time.time > gameOverTime && EnemyBulletCollision.isPlayerDestroyed ==false)
    {
    
 Vector3 blastpos = GameObject.Find("Player Tank").transform.position;

@@ -29,7 +29,7 @@ public class pauseDialog : MonoBehaviour
 	/// </summary>
 	public void Start () 
     {
-        GameControllerScript.maxHealth = 100;
+        GameControllerScript.playerHealth = 100;
 
         GameControllerScript.enemyhitbyplayer = 0;
 
@@ -51,9 +51,9 @@ public class pauseDialog : MonoBehaviour
         {
             AudioListener.volume = 0;
         }
-        healthValue = GameControllerScript.maxHealth;
+        healthValue = GameControllerScript.playerHealth;
         // Death freezes time and hides the touch controls exactly like a pause does.
-        if (GameControllerScript.isPause || GameControllerScript.maxHealth <= 0)
+        if (GameControllerScript.isPause || GameControllerScript.playerHealth <= 0)
         {
 
             joyStickObject.gameObject.SetActive(false);
@@ -91,7 +91,7 @@ public class pauseDialog : MonoBehaviour
 
         // This runs after the pause block, so on failure it hides the pause button the previous
         // block just enabled.
-        if (GameControllerScript.maxHealth <=0)
+        if (GameControllerScript.playerHealth <=0)
         {
             PlayerPrefs.SetInt("failForAds", 1);
             
@@ -113,7 +113,7 @@ public class pauseDialog : MonoBehaviour
         // Font scales with screen height, e.g. 720 px gives size 36.
         myStyle.fontSize = (int)((Screen.height * 0.05f));
         
-        if (!GameControllerScript.isPause && GameControllerScript.maxHealth >0)
+        if (!GameControllerScript.isPause && GameControllerScript.playerHealth >0)
         {
             
             GUI.DrawTexture(new Rect((Screen.width * 0.1f), (Screen.height * 0.035f), (Screen.width * 0.3f), (Screen.height * 0.06f)), healthbgTexture);

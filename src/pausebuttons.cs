@@ -90,7 +90,7 @@ public class pausebuttons : MonoBehaviour
       GameControllerScript.isPause = false;
       EnemyBulletCollision.isPlayerDestroyed = false;
       PlayerPrefs.SetInt ("pref_Tank_Health", 0);
-      GameControllerScript.maxHealth = 100; 
+      GameControllerScript.playerHealth = 100; 
       print ("retryngui");
       Application.LoadLevel ("Level 2");
     }
@@ -99,7 +99,7 @@ public class pausebuttons : MonoBehaviour
      }
     if (gameobjectname == "playm") {
       print ("playm");
-      GameControllerScript.maxHealth = 100;
+      GameControllerScript.playerHealth = 100;
       PlayerPrefs.SetInt ("pref_Tank_Health", 0);
       GameControllerScript.isPause = false;
       EnemyBulletCollision.isPlayerDestroyed = false;
@@ -118,7 +118,7 @@ public class pausebuttons : MonoBehaviour
       MenuControl.GameSound = true;
      }
     if (gameobjectname == "restartmf" || gameobjectname == "retrymf") {
-      GameControllerScript.maxHealth = 100;
+      GameControllerScript.playerHealth = 100;
       PlayerPrefs.SetInt ("pref_Tank_Health", 0);
       GameControllerScript.isPause = false;
       EnemyBulletCollision.isPlayerDestroyed = false;

@@ -8,8 +8,8 @@ public void Start () {
 }
 
 public void Update () {
-	// Spins 1000 degrees per second, stopping while paused or once maxHealth is zero or below.
-	if(GameControllerScript.isPause==false && GameControllerScript.maxHealth>0){
+	// Spins 1000 degrees per second, stopping while paused or once playerHealth is zero or below.
+	if(GameControllerScript.isPause==false && GameControllerScript.playerHealth>0){
 	transform.Rotate(0,1000 * Time.deltaTime,0);}
 }
 }

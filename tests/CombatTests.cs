@@ -127,7 +127,7 @@ public class CombatTests
         Host.Run(7);
         Assert.True(EnemyBulletCollision.isfriend1destroyed && EnemyBulletCollision.isfriend2destroyed);
         Assert.Equal("Player Tank", TargetEnemyTank.navTarget.name);
-        Assert.Equal(80, GameControllerScript.maxHealth);
+        Assert.Equal(80, GameControllerScript.playerHealth);
 
         Play.Start("Level 1");
         a = Play.Find("Enemy3 a");
@@ -161,9 +161,9 @@ public class CombatTests
         Assert.Null(Play.Find("friend1"));
         Assert.Null(Play.Clone("EnemyBullet(Clone)"));
 
-        GameControllerScript.maxHealth = 15;
+        GameControllerScript.playerHealth = 15;
         Play.Shoot(Play.EnemyShell, "Player Tank", new Vector3(6, 0, 0));
-        Assert.Equal(5, GameControllerScript.maxHealth);
+        Assert.Equal(5, GameControllerScript.playerHealth);
         Assert.True(GameControllerScript.isHealthFall);
         Play.Shoot(Play.EnemyShell, "Player Tank", new Vector3(6, 0, 0));
         Assert.True(EnemyBulletCollision.isPlayerDestroyed);
@@ -196,9 +196,9 @@ public class CombatTests
         Play.Start("Level 1");
         var bullet = Play.Get<MachineGunScript>("MachineGun").bullet.transform;
         Play.Get<MachineGunScript>("MachineGun").enabled = false;
-        GameControllerScript.maxHealth = 2;
+        GameControllerScript.playerHealth = 2;
         for (int i = 1; i <= 13; i++) Play.Shoot(bullet, "Player Tank", new Vector3(3, 0, 0), 0.1f);
-        Assert.Equal(2, GameControllerScript.maxHealth);
+        Assert.Equal(2, GameControllerScript.playerHealth);
         Assert.Equal(13, MachineGunBulletCollision.countBulletCollision);
         Play.Shoot(bullet, "Player Tank", new Vector3(3, 0, 0), 0.1f);
         Assert.Equal(0, MachineGunBulletCollision.countBulletCollision);
@@ -306,14 +306,14 @@ public class CombatTests
         Host.Run(6);
         Assert.Equal(5010, GameControllerScript.cannonRocket);
         Assert.Null(Play.Find("AmmoPickup"));
-        GameControllerScript.maxHealth = 40;
-        fpsturret.maxFuel = 30;
+        GameControllerScript.playerHealth = 40;
+        fpsturret.fuel = 30;
         Play.Find("PowerPickup").transform.position = new Vector3(1, 0, -3.2f);
         Play.Find("OilDrum").transform.position = new Vector3(0, 0, -3.2f);
         Play.Find("Fench").transform.position = new Vector3(-1, 0, -3.2f);
         Host.Run(1);
-        Assert.Equal(100, GameControllerScript.maxHealth);
-        Assert.Equal(100, fpsturret.maxFuel);
+        Assert.Equal(100, GameControllerScript.playerHealth);
+        Assert.Equal(100, fpsturret.fuel);
         Assert.Null(Play.Find("PowerPickup") ?? Play.Find("OilDrum"));
         Assert.False(Play.Find("Fench").collider.isTrigger);
     }

@@ -25,7 +25,7 @@ public class LevelTests
         Host.Frame();
         Assert.Equal(1, Time.timeScale);
 
-        GameControllerScript.maxHealth = 0;
+        GameControllerScript.playerHealth = 0;
         Host.Frame();
         Assert.Equal(0, pause.failDialog.transform.position.x);
         Assert.Equal(1, PlayerPrefs.GetInt("failForAds"));
@@ -38,12 +38,12 @@ public class LevelTests
     public void LevelStartResetsAndFortyFiveHitsCompleteIt()
     {
         Play.Start("Level 1");
-        GameControllerScript.cannonRocket = 3; GameControllerScript.maxHealth = 4; GameControllerScript.isPause = true;
+        GameControllerScript.cannonRocket = 3; GameControllerScript.playerHealth = 4; GameControllerScript.isPause = true;
         EnemyBulletCollision.hitf1 = 2; EnemyBulletCollision.isPlayerDestroyed = true;
         Host.Load("Level 1");
         Host.Frame();
         Assert.Equal(5000, GameControllerScript.cannonRocket);
-        Assert.Equal(100, GameControllerScript.maxHealth);
+        Assert.Equal(100, GameControllerScript.playerHealth);
         Assert.False(GameControllerScript.isPause || EnemyBulletCollision.isPlayerDestroyed);
         Assert.Equal(0, EnemyBulletCollision.hitf1);
         var dialog = Play.Get<GameControllerScript>("GameController").missioncompletedialog;
@@ -101,7 +101,7 @@ public class LevelTests
         Host.Frame();
         Assert.Null(bar());
 
-        GameControllerScript.maxHealth = 70;
+        GameControllerScript.playerHealth = 70;
         GameControllerScript.isHealthFall = true;
         Host.Frame();
         Assert.Contains(Host.Screen, d => d.content == "value 0 size 70 of 0..100");
@@ -119,7 +119,7 @@ public class LevelTests
         Host.Axis("Horizontal", 1);
         Host.Run(0.5f);
         Assert.InRange(Vector3.Angle(Vector3.forward, turret.forward), 14, 16);
-        Assert.Equal(100, fpsturret.maxFuel);
+        Assert.Equal(100, fpsturret.fuel);
 
         Play.Start("Level 1");
         turret = Play.Find("TankTurret").transform;
@@ -131,7 +131,7 @@ public class LevelTests
         Assert.InRange(pad.position.y, 0.81f, 0.82f);
         Assert.True(Joystick.isPlayerMoveActive && game.topDownCamera.gameObject.activeSelf && !game.backCamera.gameObject.activeSelf);
         Host.Run(0.5f);
-        Assert.InRange(fpsturret.maxFuel, 99.49f, 99.51f);
+        Assert.InRange(fpsturret.fuel, 99.49f, 99.51f);
         Assert.True(Vector3.Angle(Vector3.forward, turret.forward) > 10);
         Host.Frame();
         Assert.True(pad.position.x == 0 && !Joystick.isPlayerMoveActive);
@@ -139,7 +139,7 @@ public class LevelTests
         Host.Run(0.1f);
         Assert.True(Joystickforturret.isPlayerMoveActive && game.backCamera.gameObject.activeSelf && !game.topDownCamera.gameObject.activeSelf);
 
-        fpsturret.maxFuel = 0;
+        fpsturret.fuel = 0;
         Host.Run(4.5f);
         Assert.NotNull(Play.Find("Player Tank"));
         Host.Run(1.1f);
