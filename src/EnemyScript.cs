@@ -92,11 +92,11 @@ public class EnemyScript : MonoBehaviour
 
             else
             {
-                Vector3 targetDir2 = refernce.transform.position - this.transform.position;
+                Vector3 referenceDir = refernce.transform.position - this.transform.position;
 
-                Vector3 newRot = Vector3.RotateTowards(transform.forward, targetDir2, 1.5f * Time.deltaTime, 0f);
+                Vector3 newDir = Vector3.RotateTowards(transform.forward, referenceDir, 1.5f * Time.deltaTime, 0f);
                 Debug.DrawRay(this.transform.position, targetDir1, Color.red);
-                this.transform.rotation = Quaternion.LookRotation(newRot);
+                this.transform.rotation = Quaternion.LookRotation(newDir);
             }
 
 

@@ -4,7 +4,7 @@ using UnityEngine;
 public class fpsturret : MonoBehaviour
 {
 
-public static Vector3 defaultpos;
+public static Vector3 tankPosition;
 public Joystick moveTouchPad;
 public Joystick rotateTouchPad;
 public GameObject smokeL;
@@ -43,7 +43,7 @@ public void Update (){
   
 // Position is recorded before the pause check, so it stays current while paused or after game
 // over.
-defaultpos = transform.position;
+tankPosition = transform.position;
 if((GameControllerScript.isPause== true) || (EnemyBulletCollision.isPlayerDestroyed== true)|| (GameControllerScript.gameOver==true))
 {
 if(GameControllerScript.isPause==false)
