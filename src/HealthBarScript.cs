@@ -14,7 +14,7 @@ public class HealthBarScript : MonoBehaviour
     private float SW,SH;
     public Texture tankin, tankin1;
 
-    object startTime;
+    float startTime;
 
     int btnHealthX;
     int btnHealthY;

@@ -27,7 +27,7 @@ public class helifollowplayer : MonoBehaviour
 	public void Update() 
 	{
 		// Measured before navTarget is refreshed below, so this uses the previous frame's target.
-		var distance = (Vector3.Distance(navTarget.transform.position, transform.position));
+		var distance = Vector3.Distance(navTarget.transform.position, transform.position);
  print("distance"+distance);
 		if(GameControllerScript.isPause || EnemyBulletCollision.isPlayerDestroyed || GameControllerScript.gameOver)
 		{
@@ -80,7 +80,7 @@ public class helifollowplayer : MonoBehaviour
 			// above.
 			clone.AddForce(transform.forward * -30000);
 			Destroy(clone.gameObject, 1);
-			nextFire = (Time.time + fireRate);
+			nextFire = Time.time + fireRate;
 		}				
 	}
 }
