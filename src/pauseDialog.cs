@@ -111,7 +111,7 @@ public class pauseDialog : MonoBehaviour
     {
         myStyle.font = myFont;
         // Font scales with screen height, e.g. 720 px gives size 36.
-        myStyle.fontSize = (int)((Screen.height * 0.05f));
+        myStyle.fontSize = (int)(Screen.height * 0.05f);
         
         if (!GameControllerScript.isPause && GameControllerScript.playerHealth >0)
         {
